@@ -7,7 +7,6 @@ using System.Windows.Forms.DataVisualization.Charting;
     public partial class GUI : System.Windows.Forms.Form
     {   
         private System.IO.Ports.SerialPort serialPort1;
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.TabPage tabPage3;

@@ -8,23 +8,12 @@ namespace WindowsFormsApplication1
 {
     public partial class GUI : Form
     {
-        private Button btnFormatieren;
-        private Button btnVerbinden;
-        private Button btnScope;
-        private Button btnKalib;
-        private Button btnAnlagenmode;
-        private Button btnUncheck;
-        private Button btnExport_Alle;
         private Button btnExport_Markiert;
-        private Button btnCharts;
         private Button btn_EN;
         private Button btn_DE;
         private Button btnInfo;
         private Button btn_dateiImport;
-        private Chart chartSpectrum;
-        private Chart chartSpectrum2;
-        private Chart chartSpectrum3;
-        private Chart chartSpectrum4;
+        private TrackBar SpektrumRGB;
         public DataPoint mess1_Ges_Dosis;
         public DataPoint mess1_VIS_Dosis;
         public DataPoint mess1_UVA_Dosis;
@@ -126,61 +115,9 @@ namespace WindowsFormsApplication1
         public DataPoint mess10_UVB_Staerke;
         public DataPoint mess10_UVC_Staerke;
         private ComboBox comboBox_Spektralbereich;
-        private Label lblBesStaerke;
-        private Label lblBesDosis;
-        private Label lbl_yAchse;
-        private Label lbl_max_chart2;
-        private Label lbl_min_chart2;
-        private Label lbl_xAchse;
         private Label lblSpektralbereich;
         private Label label_keineMessung;
-        private Label lblDosis;
-        private Label lblEmax;
-        private Label lblVIS;
-        private Label lblUVC;
-        private Label lblUVB;
-        private Label lblUVA;
-        private Label lblGesamt;
-        private GroupBox groupBox1;
-        private GroupBox groupBox2;
-        private TextBox textBox_ymax;
-        private TextBox textBox_ymin;
-        private TextBox textBox_xmax;
-        private TextBox textBox_xmin;
-        private TextBox textBox_VIS_Dosis;
-        private TextBox textBox_UVC_Dosis;
-        private TextBox textBox_UVB_Dosis;
-        private TextBox textBox_UVA_Dosis;
-        private TextBox textBox_Gesamt_Dosis;
-        private TextBox textBox_VIS_Emax;
-        private TextBox textBox_UVC_Emax;
-        private TextBox textBox_UVB_Emax;
-        private TextBox textBox_UVA_Emax;
-        private TextBox textBox_Gesamt_Emax;
-        private ProgressBar progressBar1;
-        private PictureBox pictureBox1;
-        private DataGridView dataGridView1;
-        private DataGridViewCheckBoxColumn Export_Marker;
-        private DataGridViewTextBoxColumn Messung;
-        private DataGridViewTextBoxColumn Gesamt_BesSt;
-        private DataGridViewTextBoxColumn VIS_GesBesSt;
-        private DataGridViewTextBoxColumn UVA_BesSt;
-        private DataGridViewTextBoxColumn UVB_BesSt;
-        private DataGridViewTextBoxColumn UVC_GesSt;
-        private DataGridViewTextBoxColumn Gesamt_BesDo;
-        private DataGridViewTextBoxColumn VIS_BesDo;
-        private DataGridViewTextBoxColumn UVA_BesDo;
-        private DataGridViewTextBoxColumn UVB_GesDo;
-        private DataGridViewTextBoxColumn UVC_GesDo;
-        private DataGridViewTextBoxColumn Integrationszeit;
-        private DataGridViewTextBoxColumn Aussteuerung;
-        private DataGridViewTextBoxColumn Messdauer;
-        private DataGridViewTextBoxColumn Kommentar;
         public TabControl tabControl1;
-        private TabPage tabPage1;
-        private TabPage tabPage2;
-        private TabPage tabPage3;
-        private TabPage tabPage4;
 
         //Meldung der einzelnen Messungen
         private int abweichungBerechnetFurMessung;
@@ -192,7 +129,6 @@ namespace WindowsFormsApplication1
 
         
 
-        private SerialPort serialPort1;
         private StatusStrip statusStrip1;
         private ToolStripStatusLabel toolStripStatuslbl_xAchse;
         public static string kommentarUebergabe { get; set; }
