@@ -182,14 +182,13 @@ namespace WindowsFormsApplication1
             foreach (char c in wholeTransferfunction)
             {
                 if (c != ' ') gegeben += c;
-                // Every character advances leerZaehler, so a segment closes at positions 18, 36, …
-                // 180 of the 190-character block. The first segment therefore covers 19 characters
-                // and each later one 18, and the 9 characters after position 180 are never stored.
-                // Spaces are dropped wherever they occur, not just at the end.
-                if (leerZaehler == (18 * (wirkfunktionsZaehler + 1)))
+                // Every character advances leerZaehler, so a segment closes at positions 18, 37, …
+                // 189 of the 190-character block: ten slots of 19 characters, as Form1 of the
+                // Config Tool reads them. Spaces are dropped wherever they occur, not just at the end.
+                if (leerZaehler == (19 * (wirkfunktionsZaehler + 1)) - 1)
                 {
-                    // wirkfunktionsZaehler reaches at most 10 (the last close is at 180 = 18 *
-                    // 10), so wirkfunktionALLE needs at least 10 slots.
+                    // wirkfunktionsZaehler reaches at most 10 (the last close is at 189), so
+                    // wirkfunktionALLE needs at least 10 slots.
                     wirkfunktionALLE[wirkfunktionsZaehler] = gegeben;
                     gegeben = "";
                     wirkfunktionsZaehler++;

@@ -736,16 +736,16 @@ namespace WindowsFormsApplication1
 				if (tbxName == textBox_xmin.Name.ToString()  &  Convert.ToInt32(textBox_xmin.Text.ToString()) >= 0  &  Convert.ToInt32(textBox_xmin.Text.ToString()) < 120  &  Convert.ToInt32(textBox_xmin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisX.Maximum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisX.Minimum = Convert.ToInt32(textBox_xmin.Text.ToString());
-					// The X maximum is recomputed after the minimum changes, and the figures are
-					// then refreshed for the new view.
-					set_max_X_Value_Chart_Zeitverlauf();
+					// The X interval follows the new range, and the figures are then refreshed
+					// for the new view.
+					set_X_Interval_Zeitverlauf(chartSpectrum2.ChartAreas[0].AxisX.Maximum - chartSpectrum2.ChartAreas[0].AxisX.Minimum);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
 				else if (tbxName == textBox_xmax.Name.ToString()  &  Convert.ToInt32(textBox_xmax.Text.ToString()) > 0  &  Convert.ToInt32(textBox_xmax.Text.ToString()) <= 120  &  Convert.ToInt32(textBox_xmax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisX.Minimum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisX.Maximum = Convert.ToInt32(textBox_xmax.Text.ToString());
-					set_max_X_Value_Chart_Zeitverlauf();
+					set_X_Interval_Zeitverlauf(chartSpectrum2.ChartAreas[0].AxisX.Maximum - chartSpectrum2.ChartAreas[0].AxisX.Minimum);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
