@@ -87,6 +87,8 @@ namespace Tests
         readonly Func<Form, bool> aktion;
         readonly Thread waechter;
         volatile bool aktiv = true;
+        /// <summary>Questions are answered with Yes, else every message box is closed.</summary>
+        public volatile bool Ja;
         public readonly System.Collections.Concurrent.ConcurrentQueue<string> Texte = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public Dialoge(Func<Form, bool> aktion = null)
@@ -114,7 +116,8 @@ namespace Tests
                         if (dialog.GetType().FullName.Contains("MessageBox"))
                         {
                             Texte.Enqueue(string.Join(" ", Beschriftungen(dialog)));
-                            dialog.Close();
+                            Button ja = Ja ? dialog.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes") : null;
+                            if (ja != null) ja.PerformClick(); else dialog.Close();
                         }
                         else if (!aktion(dialog)) dialog.Close();
                     }));

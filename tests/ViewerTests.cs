@@ -15,17 +15,18 @@ namespace Tests
         readonly Geraet geraet = new Geraet();
         readonly Dialoge dialoge = new Dialoge(Dateiname);
         readonly GUI gui = new GUI();
-        static string gewaehlteDatei;
+        static string eingabe;
 
         DataGridView Tabelle { get { return Hilfe.Feld<DataGridView>(gui, "dataGridView1"); } }
 
-        /// <summary>Answers a file dialog with gewaehlteDatei.</summary>
+        /// <summary>Types eingabe into a dialog (the file name of a file dialog, the text of the comment or password dialog) and confirms it.</summary>
         static bool Dateiname(Form dialog)
         {
-            if (gewaehlteDatei == null) return false;
-            Control name = Alle(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            if (name == null) return false;
-            name.Text = gewaehlteDatei;
+            if (eingabe == null) return false;
+            Control feld = (Control)Alle(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown)
+                ?? Alle(dialog).OfType<TextBox>().FirstOrDefault();
+            if (feld == null || dialog.AcceptButton == null) return false;
+            feld.Text = eingabe;
             dialog.AcceptButton.PerformClick();
             return true;
         }
@@ -41,7 +42,7 @@ namespace Tests
 
         public ViewerTests()
         {
-            gewaehlteDatei = null;
+            eingabe = null;
             File.Delete(Path.Combine(Application.StartupPath, "ini.txt"));
         }
 
@@ -135,11 +136,11 @@ namespace Tests
         {
             Starte();
             Klicke(0);
-            gewaehlteDatei = Hilfe.NeueDatei(".jpg");
+            eingabe = Hilfe.NeueDatei(".jpg");
 
             Hilfe.Rufe(gui, "btnCharts_Click", gui, EventArgs.Empty);
 
-            using (Image bild = Image.FromFile(gewaehlteDatei)) Assert.Equal(Diagramm("chartSpectrum").Width, bild.Width);
+            using (Image bild = Image.FromFile(eingabe)) Assert.Equal(Diagramm("chartSpectrum").Width, bild.Width);
         }
 
         [Fact]
@@ -162,6 +163,105 @@ namespace Tests
             Assert.Equal(deutsch, Hilfe.Feld<Button>(gui, "btnVerbinden").Text);
             Assert.Equal("Messung", Tabelle.Columns["Messung"].HeaderText);
             Assert.Equal("Gesamt", Hilfe.Feld<DataPoint>(gui, "mess1_Ges_Staerke").AxisLabel);
+        }
+
+        string Exportiere(string knopf)
+        {
+            eingabe = Hilfe.NeueDatei(".csv");
+            Hilfe.Rufe(gui, "btnExport_Click", Hilfe.Feld<Button>(gui, knopf), EventArgs.Empty);
+            return File.Exists(eingabe) ? File.ReadAllText(eingabe) : null;
+        }
+
+        [Fact]
+        public void ExportSchreibtAlleOderDieMarkiertenMessungen()
+        {
+            Starte();
+
+            string alle = Exportiere("btnExport_Alle");
+            Assert.Contains("20.03.2026", alle);
+            Assert.Contains("02.04.2026", alle);
+
+            Klicke(1);
+            string markiert = Exportiere("btnExport_Markiert");
+            Assert.Contains("21.03.2026", markiert);
+            Assert.DoesNotContain("20.03.2026", markiert);
+        }
+
+        [Fact]
+        public void ExportDerMarkiertenOhneMarkierungMeldetDas()
+        {
+            Starte();
+
+            Assert.Null(Exportiere("btnExport_Markiert"));
+            Assert.Contains(dialoge.Texte, t => t.Contains("mindestens eine Messung"));
+        }
+
+        [Fact]
+        public void SpeicherLoeschenLeertDasGeraet()
+        {
+            Starte();
+            dialoge.Ja = true;
+
+            Hilfe.Rufe(gui, "speicherUvpadLoeschen", gui, EventArgs.Empty);
+            Hilfe.Rufe(gui, "btnVerbinden_Click", gui, EventArgs.Empty);
+            Hilfe.Warte(() => dialoge.Texte.Any(t => t.Contains("Keine Messungen")));
+
+            Assert.Equal(0, Tabelle.Rows.Count);
+        }
+
+        [Fact]
+        public void InfoZeigtDieDatenDesHeaders()
+        {
+            Starte();
+
+            Hilfe.Rufe(gui, "btnInfo_Click", gui, EventArgs.Empty);
+
+            string info = dialoge.Texte.Last();
+            foreach (string teil in new[] { "UVpad", "A7K2", "1.3.3", "1.1.19", "15.03.2026", "15.03.2028", "3/50", "Erythem", "Blaulicht" })
+                Assert.Contains(teil, info);
+        }
+
+        [Fact]
+        public void KommentarStehtInDerTabelleUndImExport()
+        {
+            Starte();
+            eingabe = "Probe A";
+
+            Hilfe.Rufe(gui, "dataGridView1_CellMouseClick", Tabelle, new DataGridViewCellMouseEventArgs(15, 1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+
+            Assert.Equal("Probe A", Tabelle[15, 1].Value);
+            Assert.Contains("Probe A", Exportiere("btnExport_Alle"));
+        }
+
+        [Fact]
+        public void NachDemAdminPasswortSpeichertStrgShiftSDieRohdaten()
+        {
+            Starte();
+            Control reiter = Hilfe.Feld<TabControl>(gui, "tabControl1");
+            eingabe = "";
+            Hilfe.Rufe(gui, "KeyDown_Clicked", reiter, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.P));
+            Assert.True(Hilfe.Feld<Button>(gui, "btnAnlagenmode").Visible);
+
+            eingabe = Hilfe.NeueDatei(".ost");
+            Hilfe.Rufe(gui, "KeyDown_Clicked", reiter, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.S));
+
+            string[] zeilen = File.ReadAllLines(eingabe);
+            Assert.Equal("41", zeilen[0]);
+            Assert.Equal("20", zeilen[320002]);
+        }
+
+        [Fact]
+        public void KlickAufDasLogoGibtDieAdresseAnDenBrowser()
+        {
+            Starte();
+            string protokoll = Hilfe.NeueDatei(".txt");
+            Environment.SetEnvironmentVariable("IEXPLORE_PROTOKOLL", protokoll);
+            Environment.SetEnvironmentVariable("PATH", Hilfe.Ausgabe + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+
+            Hilfe.Rufe(gui, "geheAufHomepage", gui, EventArgs.Empty);
+
+            Hilfe.Warte(() => File.Exists(protokoll));
+            Assert.StartsWith("http://", File.ReadAllText(protokoll));
         }
     }
 }
