@@ -263,5 +263,20 @@ namespace Tests
             Hilfe.Warte(() => File.Exists(protokoll));
             Assert.StartsWith("http://", File.ReadAllText(protokoll));
         }
+
+        [Fact]
+        public void AnlagenModeStartetDasConfigTool()
+        {
+            Func<string[]> configTools = () => Directory.GetDirectories("/proc").Select(p => Path.Combine(p, "cmdline"))
+                .Where(File.Exists).Select(c => { try { return File.ReadAllText(c); } catch (IOException) { return ""; } })
+                .Where(c => c.Contains("Config Tool.exe")).ToArray();
+            int vorher = configTools().Length;
+
+            Hilfe.Rufe(gui, "btnAnlagenmode_Click", gui, EventArgs.Empty);
+
+            Hilfe.Warte(() => configTools().Length > vorher);
+            foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName("mono"))
+                if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("Config Tool.exe")) p.Kill();
+        }
     }
 }
