@@ -80,18 +80,19 @@ namespace Tests
 
     /// <summary>
     /// Answers the dialogs that a form opens while the test runs: each one found is handed to the
-    /// action, on the dialog's own thread. The texts of the message boxes are kept.
+    /// action, on the dialog's own thread; the action answers true when it dealt with the dialog,
+    /// false to have it closed, null to be asked again later. The texts of the message boxes are kept.
     /// </summary>
     sealed class Dialoge : IDisposable
     {
-        readonly Func<Form, bool> aktion;
+        readonly Func<Form, bool?> aktion;
         readonly Thread waechter;
         volatile bool aktiv = true;
         /// <summary>Questions are answered with Yes, else every message box is closed.</summary>
         public volatile bool Ja;
         public readonly System.Collections.Concurrent.ConcurrentQueue<string> Texte = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
-        public Dialoge(Func<Form, bool> aktion = null)
+        public Dialoge(Func<Form, bool?> aktion = null)
         {
             this.aktion = aktion ?? (f => false);
             waechter = new Thread(Wache) { IsBackground = true };
@@ -107,9 +108,9 @@ namespace Tests
                 Form[] offen;
                 try { offen = Application.OpenForms.Cast<Form>().ToArray(); }
                 catch (InvalidOperationException) { continue; }
-                foreach (Form f in offen.Where(f => f.Modal && f.Visible && !erledigt.Contains(f)))
+                foreach (Form f in offen.Where(f => f.Modal && f.Visible))
                 {
-                    erledigt.Add(f);
+                    lock (erledigt) if (!erledigt.Add(f)) continue;
                     Form dialog = f;
                     dialog.BeginInvoke(new Action(() =>
                     {
@@ -119,7 +120,12 @@ namespace Tests
                             Button ja = Ja ? dialog.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.Yes || b.Text.Replace("&", "") == "Yes") : null;
                             if (ja != null) ja.PerformClick(); else dialog.Close();
                         }
-                        else if (!aktion(dialog)) dialog.Close();
+                        else
+                        {
+                            bool? erledigtVonAktion = aktion(dialog);
+                            if (erledigtVonAktion == false) dialog.Close();
+                            else if (erledigtVonAktion == null) lock (erledigt) erledigt.Remove(dialog);
+                        }
                     }));
                 }
             }

@@ -20,7 +20,7 @@ namespace Tests
         DataGridView Tabelle { get { return Hilfe.Feld<DataGridView>(gui, "dataGridView1"); } }
 
         /// <summary>Types eingabe into a dialog (the file name of a file dialog, the text of the comment or password dialog) and confirms it.</summary>
-        static bool Dateiname(Form dialog)
+        static bool? Dateiname(Form dialog)
         {
             if (eingabe == null) return false;
             Control feld = (Control)Alle(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown)
@@ -48,9 +48,10 @@ namespace Tests
 
         public void Dispose()
         {
+            geraet.Dispose();
+            gui.Close();
             gui.Dispose();
             dialoge.Dispose();
-            geraet.Dispose();
         }
 
         void Starte()
@@ -275,6 +276,8 @@ namespace Tests
             Hilfe.Rufe(gui, "btnAnlagenmode_Click", gui, EventArgs.Empty);
 
             Hilfe.Warte(() => configTools().Length > vorher);
+            Hilfe.Pause(3000);
+            Assert.True(configTools().Length > vorher);
             foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName("mono"))
                 if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("Config Tool.exe")) p.Kill();
         }

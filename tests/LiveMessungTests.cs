@@ -1,0 +1,163 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
+using WindowsFormsApplication1;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The live measurement window (scope_Spektrum_GUI) and Kalib Mode against the device stand-in.</summary>
+    public class LiveMessungTests : IDisposable
+    {
+        readonly Geraet geraet = new Geraet();
+        readonly Dialoge dialoge = new Dialoge(Speichern);
+        readonly scope_Spektrum_GUI fenster = new scope_Spektrum_GUI();
+        static string datei;
+
+        static bool? Speichern(Form dialog)
+        {
+            ComboBox name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
+                .OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            if (datei == null || name == null) return false;
+            name.Text = datei;
+            dialog.AcceptButton.PerformClick();
+            return true;
+        }
+
+        public LiveMessungTests()
+        {
+            datei = null;
+            fenster.comPortUVpad = "COM3";
+            fenster.uv_offset = "200";
+            // The window stays hidden: its code also draws from the serial thread, and libgdiplus
+            // does not take painting on two threads at once.
+            Assert.NotEqual(IntPtr.Zero, fenster.Handle);
+            Hilfe.Rufe(fenster, "scope_Spektrum_GUI_Load", fenster, EventArgs.Empty);
+        }
+
+        public void Dispose()
+        {
+            fenster.Close();
+            fenster.Dispose();
+            dialoge.Dispose();
+            geraet.Dispose();
+        }
+
+        CheckBox Kasten(string name) { return Hilfe.Feld<CheckBox>(fenster, name); }
+
+        /// <summary>Starts a light or dark run as the window's buttons do and waits for all its spectra.</summary>
+        double[] Messe(bool dunkel = false)
+        {
+            Hilfe.Rufe(fenster, dunkel ? "btn_start_dark_messungen_Click" : "btn_start_light_messungen_Click", fenster, EventArgs.Empty);
+            Hilfe.Warte(() => !Hilfe.Feld<bool>(fenster, "readBefehlgesendet"), 30000);
+            return Hilfe.Feld<double[]>(fenster, dunkel ? "dark_avg_measurement" : "light_avg_measurement");
+        }
+
+        [Fact]
+        public void FensterLiestWirkfunktionenUndIntegrationszeitDesGeraets()
+        {
+            string[] namen = Hilfe.Feld<string[]>(fenster, "wirkfunktionen_name");
+            Assert.Equal(new[] { "Erythem", "UVA-Strahler", "Blaulicht" }, namen.Take(3));
+            Assert.Equal(3, Hilfe.Feld<int>(fenster, "anzahl_WF_in_UVpad"));
+            Assert.Equal("100", Hilfe.Feld<TextBox>(fenster, "textBox_Integrationszeit").Text);
+            Assert.Equal(1000, Hilfe.Feld<long[]>(fenster, "tabelle_aktuelle_WF")[0]);
+        }
+
+        [Fact]
+        public void HellmessungFolgtDerLampeUndGibtDieBereiche()
+        {
+            double[] spektrum = Messe();
+
+            // lamp 3 counts/ms at pixel 300, 100 ms, high gain 5, dark 40; calibrated: / 100 ms * factor 0.75 * 2
+            Assert.Equal((3 * 100 * 5 + 40) / 100.0 * 0.75 * 2, spektrum[300], 6);
+            Assert.True(spektrum[300] > spektrum[80]);
+            Assert.True(Hilfe.Feld<double>(fenster, "irradiance_UVA") > 0);
+            Assert.Equal(Hilfe.Feld<double>(fenster, "irradiance_GES"), new[] { "irradiance_VIS", "irradiance_UVA", "irradiance_UVB", "irradiance_UVC" }.Sum(f => Hilfe.Feld<double>(fenster, f)), 6);
+            Assert.NotEmpty(Hilfe.Feld<Chart>(fenster, "chart2").Series["rohdaten_spektrum"].Points);
+        }
+
+        [Fact]
+        public void DunkelmessungGibtNurDieDunkelcounts()
+        {
+            Kasten("checkBox_modus_rohdaten").Checked = true;
+            Kasten("checkBox_modus_kalibrierung").Checked = false;
+            geraet.Sensor("dunkel");
+
+            double[] dunkel = Messe(true);
+
+            Assert.All(dunkel, c => Assert.Equal(40, c));
+        }
+
+        [Fact]
+        public void IntegrationszeitUndVerstaerkungAendernDieCountsImVerhaeltnis()
+        {
+            Kasten("checkBox_modus_rohdaten").Checked = true;
+            Kasten("checkBox_modus_kalibrierung").Checked = false;
+            double kurz = Messe()[300] - 40;
+
+            Hilfe.Feld<TextBox>(fenster, "textBox_Integrationszeit").Text = "200";
+            Assert.Equal(2 * kurz, Messe()[300] - 40, 6);
+
+            Kasten("checkBox_lowGain").Checked = true;
+            Kasten("checkBox_highGain").Checked = false;
+            Assert.Equal(2 * kurz / 5, Messe()[300] - 12, 6);
+        }
+
+        [Fact]
+        public void AndereWirkfunktionWirdImGeraetGesetzt()
+        {
+            CheckedListBox liste = Hilfe.Feld<CheckedListBox>(fenster, "checkedListBox_WFs");
+            System.Drawing.Rectangle zweite = liste.GetItemRectangle(1);
+
+            Hilfe.Rufe(fenster, "checkedListBox_WFs_MouseClick", liste, new MouseEventArgs(MouseButtons.Left, 1, zweite.X + 5, zweite.Y + 2, 0));
+
+            Assert.Equal(0.5, Convert.ToDouble(Hilfe.Feld<string>(fenster, "kalibfaktor_importiert")));
+            Assert.Equal(10, Hilfe.Feld<long[]>(fenster, "tabelle_aktuelle_WF")[0]);
+        }
+
+        [Fact]
+        public void ExportSchreibtDieMessungAlsCsv()
+        {
+            Messe();
+            datei = Hilfe.NeueDatei(".csv");
+
+            Hilfe.Rufe(fenster, "export_data", Hilfe.Feld<Button>(fenster, "btn_export_measurement"), EventArgs.Empty);
+
+            string text = File.ReadAllText(datei);
+            Assert.Contains("Erythem", text);
+            Assert.Contains("Seriennummer", text);
+        }
+    }
+
+    public class KalibModeTests : IDisposable
+    {
+        readonly Geraet geraet = new Geraet();
+
+        public void Dispose() { geraet.Dispose(); }
+
+        [Fact]
+        public void KalibModeOeffnetDasLivefensterAmPortDesGeraets()
+        {
+            string port = null;
+            string[] namen = null;
+            using (new Dialoge(f =>
+            {
+                if (!(f is kalib_GUI)) return false;
+                if (f.Cursor == Cursors.WaitCursor) return null;
+                port = ((kalib_GUI)f).comPortUVpad;
+                namen = Hilfe.Feld<string[]>(f, "wirkfunktionen_name");
+                return false;
+            }))
+            using (GUI gui = new GUI())
+            {
+                Hilfe.Setze(gui, "comPort_UV_pad", "COM3");
+                Hilfe.Rufe(gui, "btnKalib_Click", gui, EventArgs.Empty);
+            }
+
+            Assert.Equal("COM3", port);
+            Assert.Equal("Erythem", namen[0]);
+        }
+    }
+}
