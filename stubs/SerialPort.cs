@@ -4,6 +4,7 @@
 // port names and where each one listens come from the environment variable UVPAD_PORTS, for
 // example "COM3=127.0.0.1:47003" (several ports separated by ';').
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
@@ -18,6 +19,8 @@ namespace System.IO.Ports
         private readonly MemoryStream puffer = new MemoryStream();
         private readonly object sperre = new object();
         private string portName = "COM1";
+        private Thread leser;
+        private volatile bool imHandler;
 
         public SerialPort() { }
 
@@ -78,13 +81,18 @@ namespace System.IO.Ports
             }
             verbindung = neu;
             strom = neu.GetStream();
-            Thread leser = new Thread(() => lese(neu, neu.GetStream())) { IsBackground = true };
+            leser = new Thread(() => lese(neu, neu.GetStream())) { IsBackground = true };
             leser.Start();
         }
 
         public void Close()
         {
             if (!IsOpen) return;
+            // Bytes that have already arrived are handed on first, as a UART has them at once:
+            // Close waits (at most a second) until DataReceived has delivered them.
+            Stopwatch uhr = Stopwatch.StartNew();
+            while (Thread.CurrentThread != leser && (imHandler || verbindung.Available > 0) && uhr.ElapsedMilliseconds < 1000)
+                Thread.Sleep(1);
             verbindung.Close();
             verbindung = null;
             strom = null;
@@ -144,7 +152,9 @@ namespace System.IO.Ports
                         Monitor.PulseAll(sperre);
                     }
                     SerialDataReceivedEventHandler handler = DataReceived;
-                    if (handler != null) handler(this, NeueEventArgs());
+                    imHandler = true;
+                    try { if (handler != null) handler(this, NeueEventArgs()); }
+                    finally { imHandler = false; }
                 }
             }
             catch (IOException) { }

@@ -70,6 +70,27 @@ namespace Tests
             Warte(() => uhr.ElapsedMilliseconds >= millisekunden);
         }
 
+        /// <summary>Types the text into a dialog (the file name of a file dialog, else its text box) and confirms it; no text: closed.</summary>
+        public static bool? Eingeben(Form dialog, string text)
+        {
+            if (text == null) return false;
+            Control feld = (Control)Steuerelemente(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown)
+                ?? Steuerelemente(dialog).OfType<TextBox>().FirstOrDefault();
+            if (feld == null || dialog.AcceptButton == null) return false;
+            feld.Text = text;
+            dialog.AcceptButton.PerformClick();
+            return true;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Steuerelemente(Control c)
+        {
+            foreach (Control kind in c.Controls)
+            {
+                yield return kind;
+                foreach (Control enkel in Steuerelemente(kind)) yield return enkel;
+            }
+        }
+
         public static string Ausgabe { get { return Path.GetDirectoryName(typeof(Hilfe).Assembly.Location); } }
 
         public static string NeueDatei(string endung)
@@ -161,6 +182,12 @@ namespace Tests
             prozess = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(Hilfe.Ausgabe, "Device.exe") + "\" \"" + Datei + "\" " + port)
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             prozess.StandardOutput.ReadLine();
+            // One probe first, so that the stand-in answers the programs' probes at full speed.
+            using (TcpClient probe = new TcpClient("127.0.0.1", port))
+            {
+                probe.GetStream().WriteByte(1);
+                for (int i = 0; i < 4; i++) probe.GetStream().ReadByte();
+            }
             Environment.SetEnvironmentVariable("UVPAD_PORTS", "COM3=127.0.0.1:" + port);
         }
 

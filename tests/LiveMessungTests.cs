@@ -12,19 +12,9 @@ namespace Tests
     public class LiveMessungTests : IDisposable
     {
         readonly Geraet geraet = new Geraet();
-        readonly Dialoge dialoge = new Dialoge(Speichern);
+        readonly Dialoge dialoge = new Dialoge(f => Hilfe.Eingeben(f, datei));
         readonly scope_Spektrum_GUI fenster = new scope_Spektrum_GUI();
         static string datei;
-
-        static bool? Speichern(Form dialog)
-        {
-            ComboBox name = dialog.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(c.Controls.Cast<Control>()))
-                .OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
-            if (datei == null || name == null) return false;
-            name.Text = datei;
-            dialog.AcceptButton.PerformClick();
-            return true;
-        }
 
         public LiveMessungTests()
         {

@@ -13,32 +13,11 @@ namespace Tests
     public class ViewerTests : IDisposable
     {
         readonly Geraet geraet = new Geraet();
-        readonly Dialoge dialoge = new Dialoge(Dateiname);
+        readonly Dialoge dialoge = new Dialoge(f => Hilfe.Eingeben(f, eingabe));
         readonly GUI gui = new GUI();
         static string eingabe;
 
         DataGridView Tabelle { get { return Hilfe.Feld<DataGridView>(gui, "dataGridView1"); } }
-
-        /// <summary>Types eingabe into a dialog (the file name of a file dialog, the text of the comment or password dialog) and confirms it.</summary>
-        static bool? Dateiname(Form dialog)
-        {
-            if (eingabe == null) return false;
-            Control feld = (Control)Alle(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown)
-                ?? Alle(dialog).OfType<TextBox>().FirstOrDefault();
-            if (feld == null || dialog.AcceptButton == null) return false;
-            feld.Text = eingabe;
-            dialog.AcceptButton.PerformClick();
-            return true;
-        }
-
-        static System.Collections.Generic.IEnumerable<Control> Alle(Control c)
-        {
-            foreach (Control kind in c.Controls)
-            {
-                yield return kind;
-                foreach (Control enkel in Alle(kind)) yield return enkel;
-            }
-        }
 
         public ViewerTests()
         {
@@ -49,6 +28,7 @@ namespace Tests
         public void Dispose()
         {
             geraet.Dispose();
+            Hilfe.Pause(300);
             gui.Close();
             gui.Dispose();
             dialoge.Dispose();
