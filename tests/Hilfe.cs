@@ -52,16 +52,26 @@ namespace Tests
             throw new MissingMethodException(objekt.GetType().Name, name);
         }
 
-        /// <summary>Runs the message loop until the condition holds.</summary>
+        /// <summary>
+        /// Runs the message loop until the condition holds. While a dialog of another thread is open
+        /// (the forms show some messages from the serial thread) it only waits: Mono's X11 driver
+        /// and libgdiplus do not take drawing from two threads at once.
+        /// </summary>
         public static void Warte(Func<bool> bedingung, int millisekunden = 15000)
         {
             Stopwatch uhr = Stopwatch.StartNew();
             while (!bedingung())
             {
                 if (uhr.ElapsedMilliseconds > millisekunden) throw new TimeoutException("condition not reached");
-                Application.DoEvents();
+                if (!FremderDialogOffen()) Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        public static bool FremderDialogOffen()
+        {
+            try { return Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.InvokeRequired); }
+            catch (InvalidOperationException) { return true; }
         }
 
         public static void Pause(int millisekunden)

@@ -40,8 +40,10 @@ namespace Tests
         /// <summary>Starts a light or dark run as the window's buttons do and waits for all its spectra.</summary>
         double[] Messe(bool dunkel = false)
         {
+            int meldungen = dialoge.Texte.Count + (dunkel ? 1 : 0);
             Hilfe.Rufe(fenster, dunkel ? "btn_start_dark_messungen_Click" : "btn_start_light_messungen_Click", fenster, EventArgs.Empty);
-            Hilfe.Warte(() => !Hilfe.Feld<bool>(fenster, "readBefehlgesendet"), 30000);
+            // The run ends with a message of the serial thread.
+            Hilfe.Warte(() => dialoge.Texte.Count > meldungen && !Hilfe.FremderDialogOffen(), 30000);
             return Hilfe.Feld<double[]>(fenster, dunkel ? "dark_avg_measurement" : "light_avg_measurement");
         }
 
