@@ -9,7 +9,7 @@ namespace Tests
     /// <summary>The Config Tool's jobs through Form1's own code.</summary>
     public class ConfigToolTests : IDisposable
     {
-        readonly Dialoge dialoge = new Dialoge();
+        readonly Dialoge dialoge = new Dialoge(PortWaehlen);
         readonly Form1 form;
         Geraet geraet;
 
@@ -17,6 +17,7 @@ namespace Tests
         {
             object einstellungen = typeof(Form1).Assembly.GetType("UVPadAnlagenmodus.Properties.Settings").GetProperty("Default").GetValue(null);
             einstellungen.GetType().GetProperty("lastLanguage").SetValue(einstellungen, "de");
+            einstellungen.GetType().GetProperty("lastCom").SetValue(einstellungen, "");
             form = new Form1();
             form.Show();
         }
@@ -27,6 +28,20 @@ namespace Tests
             form.Dispose();
             dialoge.Dispose();
             if (geraet != null) geraet.Dispose();
+        }
+
+        static readonly System.Collections.Concurrent.ConcurrentQueue<string> portDialoge = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
+        /// <summary>Confirms the port dialog each time it shows; where it lists the ports, with COM3 chosen.</summary>
+        static bool? PortWaehlen(Form dialog)
+        {
+            ConnectCOM auswahl = dialog as ConnectCOM;
+            if (auswahl == null) return false;
+            portDialoge.Enqueue(auswahl.l_NewsText.Text);
+            if (auswahl.cB_COMPorts.Visible) auswahl.cB_COMPorts.SelectedItem = "COM3";
+            auswahl.AcceptButton.PerformClick();
+            // The same dialog is shown a second time.
+            return null;
         }
 
         DataGridView Tabelle { get { return Hilfe.Feld<DataGridView>(form, "dGV_Anlagen"); } }
@@ -171,6 +186,24 @@ namespace Tests
             Assert.Contains(dialoge.Texte, t => t.Contains(Texte.Fehler5));
             Assert.Null(Tabelle[1, 0].Value);
             Assert.Equal(Texte.Fehler4, Status);
+        }
+
+        [Fact]
+        public void KlickWaehrendDerSucheBrichtSieAbUndBietetDiePortwahlAn()
+        {
+            geraet = new Geraet();
+            // COM1 comes first and answers nothing, so the search is still at its first port.
+            var stumm = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            stumm.Start();
+            Environment.SetEnvironmentVariable("UVPAD_PORTS", "COM1=127.0.0.1:" + ((System.Net.IPEndPoint)stumm.LocalEndpoint).Port + ";" + Environment.GetEnvironmentVariable("UVPAD_PORTS"));
+
+            Knopf("b_Connect").PerformClick();
+            Knopf("b_Connect").PerformClick();
+            Hilfe.Warte(() => Tabelle[1, 5].Value != null, 30000);
+            stumm.Stop();
+
+            Assert.Equal(new[] { Texte.Meldung31, Texte.Meldung32 }, portDialoge.ToArray());
+            Assert.Equal("Reserve", Tabelle[1, 5].Value);
         }
     }
 }

@@ -96,6 +96,35 @@ namespace Tests
         }
 
         [Fact]
+        public void MausradZoomtDasSpektrumUndRechtsklickSetztZurueck()
+        {
+            Starte();
+            Klicke(0);
+            Chart spektrum = Diagramm("chartSpectrum");
+            AxisScaleView ansicht = spektrum.ChartAreas[0].AxisX.ScaleView;
+            double breite = ansicht.ViewMaximum - ansicht.ViewMinimum;
+
+            Hilfe.Rufe(gui, "zoom_MouseWheel", spektrum, new MouseEventArgs(MouseButtons.None, 0, 300, 200, 120));
+            Assert.Equal(breite / 2, ansicht.ViewMaximum - ansicht.ViewMinimum, 6);
+
+            Hilfe.Rufe(gui, "zoomOUT", spektrum, new MouseEventArgs(MouseButtons.Right, 1, 300, 200, 0));
+            Assert.Equal(breite, ansicht.ViewMaximum - ansicht.ViewMinimum, 6);
+        }
+
+        [Fact]
+        public void AuswahlAufhebenNimmtAlleMessungenAusDenDiagrammen()
+        {
+            Starte();
+            Klicke(0);
+            Klicke(2);
+
+            Hilfe.Rufe(gui, "btnUncheck_Click", gui, EventArgs.Empty);
+
+            Assert.DoesNotContain(Tabelle.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["Export_Marker"].Value) == "True");
+            Assert.True(Diagramm("chartSpectrum").Series.Take(10).All(reihe => reihe.Points.Count <= 1));
+        }
+
+        [Fact]
         public void ZoomDesVerlaufsUeberDieXFelderAendertSpitzeUndDosis()
         {
             Starte();
