@@ -277,18 +277,18 @@ namespace Tests
         [Fact]
         public void AnlagenModeStartetDasConfigTool()
         {
-            Func<string[]> configTools = () => Directory.GetDirectories("/proc").Select(p => Path.Combine(p, "cmdline"))
-                .Where(File.Exists).Select(c => { try { return File.ReadAllText(c); } catch (IOException) { return ""; } })
-                .Where(c => c.Contains("Config Tool.exe")).ToArray();
-            int vorher = configTools().Length;
+            Func<int[]> configTools = () => Directory.GetDirectories("/proc").Where(p => Path.GetFileName(p).All(char.IsDigit))
+                .Where(p => { try { return File.ReadAllText(Path.Combine(p, "cmdline")).Contains("Config Tool.exe"); } catch (IOException) { return false; } })
+                .Select(p => int.Parse(Path.GetFileName(p))).ToArray();
+            int[] vorher = configTools();
 
             Hilfe.Rufe(gui, "btnAnlagenmode_Click", gui, EventArgs.Empty);
 
-            Hilfe.Warte(() => configTools().Length > vorher);
+            Hilfe.Warte(() => configTools().Except(vorher).Any());
             Hilfe.Pause(3000);
-            Assert.True(configTools().Length > vorher);
-            foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName("mono"))
-                if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("Config Tool.exe")) p.Kill();
+            int[] gestartet = configTools().Except(vorher).ToArray();
+            Assert.NotEmpty(gestartet);
+            foreach (int id in gestartet) System.Diagnostics.Process.GetProcessById(id).Kill();
         }
     }
 }
