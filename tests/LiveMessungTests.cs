@@ -130,26 +130,33 @@ namespace Tests
         public void Dispose() { geraet.Dispose(); }
 
         [Fact]
-        public void KalibModeOeffnetDasLivefensterAmPortDesGeraets()
+        public void KalibModeOeffnetDasLivefensterAmPortDesGeraetsUndMisst()
         {
             string port = null;
-            string[] namen = null;
-            using (new Dialoge(f =>
+            double[] wellenlaenge = null;
+            Dialoge dialoge = null;
+            using (dialoge = new Dialoge(f =>
             {
                 if (!(f is kalib_GUI)) return false;
                 if (f.Cursor == Cursors.WaitCursor) return null;
                 port = ((kalib_GUI)f).comPortUVpad;
-                namen = Hilfe.Feld<string[]>(f, "wirkfunktionen_name");
+                int meldungen = dialoge.Texte.Count;
+                Hilfe.Rufe(Hilfe.Feld<Button>(f, "btn_start_light_messungen"), "OnClick", EventArgs.Empty);
+                // The run ends with a message of the serial thread.
+                Hilfe.Warte(() => dialoge.Texte.Count > meldungen && !Hilfe.FremderDialogOffen(), 30000);
+                wellenlaenge = Hilfe.Feld<double[]>(f, "wellenlaenge");
                 return false;
             }))
             using (GUI gui = new GUI())
             {
-                Hilfe.Setze(gui, "comPort_UV_pad", "COM3");
-                Hilfe.Rufe(gui, "btnKalib_Click", gui, EventArgs.Empty);
+                gui.Show();
+                Hilfe.Warte(() => Hilfe.Feld<DataGridView>(gui, "dataGridView1").Rows.Count == 3);
+                Hilfe.Rufe(Hilfe.Feld<Button>(gui, "btnKalib"), "OnClick", EventArgs.Empty);
             }
 
             Assert.Equal("COM3", port);
-            Assert.Equal("Erythem", namen[0]);
+            // the device's uv offset (200 in its data file) is the wavelength of pixel 0
+            Assert.Equal(200, wellenlaenge[0]);
         }
     }
 }

@@ -476,6 +476,18 @@ namespace WindowsFormsApplication1
         private void btnScope_Click(object sender, EventArgs e)
         {
             scope_Spektrum_GUI scope_gui = new scope_Spektrum_GUI();
+            uebergibGeraetedaten(scope_gui);
+            
+            this.Cursor = Cursors.WaitCursor;
+            
+            scope_gui.ShowDialog();
+            
+            this.Cursor = Cursors.Default;
+        }
+        
+        // übergibt dem Livefenster (auch dem Kalib Mode) Port und Daten des Messgeräts
+        private void uebergibGeraetedaten(scope_Spektrum_GUI scope_gui)
+        {
             scope_gui.comPortUVpad = comPort_UV_pad;
             scope_gui.messgeraet_SN = uvpad_Serienummer;
             // When no unit was read for the first measurement, a fallback unit marked with * is
@@ -487,19 +499,13 @@ namespace WindowsFormsApplication1
             scope_gui.messgeraet_geraeteName = geraeteName;
 			scope_gui.uv_offset = uv_offset;
 			scope_gui.ausgewaehlteSprache = ausgewaehlteSprache;
-            
-            this.Cursor = Cursors.WaitCursor;
-            
-            scope_gui.ShowDialog();
-            
-            this.Cursor = Cursors.Default;
         }
         
         private void btnKalib_Click(object sender, EventArgs e)
         {
             kalib_GUI kalib_gui = new kalib_GUI();
             
-            kalib_gui.comPortUVpad = comPort_UV_pad;
+            uebergibGeraetedaten(kalib_gui);
             
             this.Cursor = Cursors.WaitCursor;
             
