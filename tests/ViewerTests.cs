@@ -104,10 +104,10 @@ namespace Tests
             AxisScaleView ansicht = spektrum.ChartAreas[0].AxisX.ScaleView;
             double breite = ansicht.ViewMaximum - ansicht.ViewMinimum;
 
-            Hilfe.Rufe(gui, "zoom_MouseWheel", spektrum, new MouseEventArgs(MouseButtons.None, 0, 300, 200, 120));
+            Hilfe.Rufe(spektrum, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 300, 200, 120));
             Assert.Equal(breite / 2, ansicht.ViewMaximum - ansicht.ViewMinimum, 6);
 
-            Hilfe.Rufe(gui, "zoomOUT", spektrum, new MouseEventArgs(MouseButtons.Right, 1, 300, 200, 0));
+            Hilfe.Rufe(spektrum, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 300, 200, 0));
             Assert.Equal(breite, ansicht.ViewMaximum - ansicht.ViewMinimum, 6);
         }
 

@@ -747,6 +747,7 @@ using System.Windows.Forms.DataVisualization.Charting;
              chartSpectrum.MouseUp += new MouseEventHandler(zoomOUT);
              chartSpectrum.MouseLeave += new System.EventHandler(chartTracking_MouseLeave);
              chartSpectrum.MouseEnter += new System.EventHandler(chartTracking_MouseEnter);
+             chartSpectrum.MouseWheel += new MouseEventHandler(zoom_MouseWheel);
 
 
             series1.ToolTip = "#VALX{0.00} nm\n#VALY{0.00} mW/cm²/nm";
