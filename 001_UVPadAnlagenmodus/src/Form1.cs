@@ -61,8 +61,9 @@ namespace UVPadAnlagenmodus
             }
             TabelleSetzeb();
 
+            // PerformClick is ignored while the form is not yet visible, so the handler is called.
             if (Properties.Settings.Default.lastLanguage == "en")
-            { b_Englisch.PerformClick(); }
+            { b_Englisch_Click(b_Englisch, EventArgs.Empty); }
             setTollTip();
         }
 
@@ -266,6 +267,7 @@ namespace UVPadAnlagenmodus
                 sizef = e.Graphics.MeasureString(C_Gain.Items[0].ToString(), checkFont);
                 if (C_Gain.DropDownWidth < (int)sizef.Width)
                 { C_Gain.DropDownWidth = (int)sizef.Width; }
+                checkFont.Dispose();
 
                 resizeDGV = false;
             }
@@ -410,8 +412,9 @@ namespace UVPadAnlagenmodus
                 }
 
                 // A port counts only when the probe answer matches and the info answer parses with
-                // a recent enough firmware.
-                if (Connect(s) && getUVPadInfo())
+                // a recent enough firmware. The info is read on the UI thread, since it fills the
+                // grid's column and may show messages.
+                if (Connect(s) && (bool)Invoke(new Func<bool>(getUVPadInfo)))
                 {
                     // This lets the UI thread set the title and logo from the device info.
                     worker.ReportProgress(0);
@@ -583,6 +586,7 @@ namespace UVPadAnlagenmodus
                     mSerialPortControl.Open();
 
                     //Eventhandler fur das senden und Lesen von Befehlen über die serielle Schnittstelle 
+                    mSerialPortControl.DataReceived -= new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
                     mSerialPortControl.DataReceived += new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
                     //prüfen ob die antwort mit 1,2,3,4 beginnt, da dies die angeschlossene Anlage ist
                     string a = HandelComandeRead(0, 200);
@@ -625,10 +629,12 @@ namespace UVPadAnlagenmodus
 
             // This runs on the serial port's own thread. The text goes into aktuelleAntwort and
             // the raw bytes into aktuelleAntwortB at BufferOffset, so both hold everything that
-            // arrives during a command's wait. The byte buffer holds 500 bytes.
+            // arrives during a command's wait. The byte buffer holds 500 bytes; what comes beyond
+            // them is kept only in the text.
             aktuelleAntwort += System.Text.Encoding.ASCII.GetString(inBuffer, 0, nrOfBytesRead);
-            Array.ConstrainedCopy(inBuffer, 0, aktuelleAntwortB, BufferOffset, nrOfBytesRead);
-            BufferOffset += nrOfBytesRead;
+            int passt = Math.Min(nrOfBytesRead, aktuelleAntwortB.Length - BufferOffset);
+            Array.ConstrainedCopy(inBuffer, 0, aktuelleAntwortB, BufferOffset, passt);
+            BufferOffset += passt;
         }
 
         private string HandelCommandWrite(string command)
@@ -809,13 +815,13 @@ namespace UVPadAnlagenmodus
                 // settings arrays directly, whose slot 0 is the header. Tint and delay are 0-based
                 // item indexes.
                 A.Empfindlichkeit = getByteAnswer(antw);
-                if (A.Empfindlichkeit < 0 || A.Empfindlichkeit > C_Empf.Items.Count) { dGV_Anlagen[2, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
+                if (A.Empfindlichkeit < 1 || A.Empfindlichkeit > C_Empf.Items.Count) { dGV_Anlagen[2, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[2, A.AnlagenIndex - 1].Value = _AnlageSettings.Empfindlichkeit[A.Empfindlichkeit]; }
 
                 antw = "";
                 antw = HandelComandeRead(A.com_Tint, 50);
                 A.Tint = getByteAnswer(antw);
-                if (A.Tint < 0 || A.Tint > C_Tint.Items.Count) { dGV_Anlagen[3, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
+                if (A.Tint < 0 || A.Tint >= C_Tint.Items.Count) { dGV_Anlagen[3, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[3, A.AnlagenIndex - 1].Value = C_Tint.Items[A.Tint]; }
 
                 antw = "";
@@ -827,7 +833,7 @@ namespace UVPadAnlagenmodus
                 antw = "";
                 antw = HandelComandeRead(A.com_Delay, 50);
                 A.Delay = getByteAnswer(antw);
-                if (A.Delay < 0 || A.Delay > C_Delay.Items.Count) { dGV_Anlagen[5, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
+                if (A.Delay < 0 || A.Delay >= C_Delay.Items.Count) { dGV_Anlagen[5, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[5, A.AnlagenIndex - 1].Value = C_Delay.Items[A.Delay]; }
 
                 antw = "";
@@ -839,7 +845,7 @@ namespace UVPadAnlagenmodus
                 antw = "";
                 antw = HandelComandeRead(A.com_Gain, 50);
                 A.Gain = getByteAnswer(antw);
-                if (A.Gain < 1 || A.Gain > C_Gain.Items.Count) { dGV_Anlagen[7, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
+                if (A.Gain < 0 || A.Gain >= C_Gain.Items.Count) { dGV_Anlagen[7, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else
                 {
                     // Gain is a 0-based item index, so its text sits at slot Gain + 1 in the
@@ -848,7 +854,7 @@ namespace UVPadAnlagenmodus
                     // Gain and Tint stay editable only while sensitivity is the fourth choice
                     // (slot 4 behind the header). Otherwise they are locked and greyed, as in
                     // lockTable.
-                    if (dGV_Anlagen["C_Empf", A.AnlagenIndex - 1].Value.ToString() != _AnlageSettings.Empfindlichkeit[4])
+                    if (Convert.ToString(dGV_Anlagen["C_Empf", A.AnlagenIndex - 1].Value) != _AnlageSettings.Empfindlichkeit[4])
                     {
                         dGV_Anlagen["C_Gain", A.AnlagenIndex - 1].ReadOnly = true;
                         dGV_Anlagen.Rows[A.AnlagenIndex - 1].Cells[dGV_Anlagen.Columns["C_Gain"].Index].Style.ForeColor = Color.LightGray;
@@ -1134,19 +1140,19 @@ namespace UVPadAnlagenmodus
             C_Index.ToolTipText = C_Index.HeaderText;
 
 
-            // The cells are refilled from the stored values with the same mappings used when
-            // reading.
+            // The cells are refilled from the stored values with the same mappings and ranges
+            // used when reading; a value read as invalid leaves its cell empty.
             if (comConnect)
             {
                 foreach (UVPadAnlage A in _UVPadAnlagen)
                 {
                     int i = A.AnlagenIndex - 1;
-                    dGV_Anlagen[2, i].Value = _AnlageSettings.Empfindlichkeit[A.Empfindlichkeit];
-                    dGV_Anlagen[3, i].Value = C_Tint.Items[A.Tint];
-                    dGV_Anlagen[4, i].Value = _AnlageSettings.Wirkfunktion[A.Wirkfunktion];
-                    dGV_Anlagen[5, i].Value = C_Delay.Items[A.Delay];
-                    dGV_Anlagen[6, i].Value = _AnlageSettings.Messdauer[A.Messdauer];
-                    dGV_Anlagen[7, i].Value = _AnlageSettings.Gain[A.Gain + 1];
+                    if (A.Empfindlichkeit >= 1 && A.Empfindlichkeit <= C_Empf.Items.Count) { dGV_Anlagen[2, i].Value = _AnlageSettings.Empfindlichkeit[A.Empfindlichkeit]; }
+                    if (A.Tint >= 0 && A.Tint < C_Tint.Items.Count) { dGV_Anlagen[3, i].Value = C_Tint.Items[A.Tint]; }
+                    if (A.Wirkfunktion >= 1 && A.Wirkfunktion <= C_WF.Items.Count) { dGV_Anlagen[4, i].Value = _AnlageSettings.Wirkfunktion[A.Wirkfunktion]; }
+                    if (A.Delay >= 0 && A.Delay < C_Delay.Items.Count) { dGV_Anlagen[5, i].Value = C_Delay.Items[A.Delay]; }
+                    if (A.Messdauer >= 1 && A.Messdauer <= C_Messd.Items.Count) { dGV_Anlagen[6, i].Value = _AnlageSettings.Messdauer[A.Messdauer]; }
+                    if (A.Gain >= 0 && A.Gain < C_Gain.Items.Count) { dGV_Anlagen[7, i].Value = _AnlageSettings.Gain[A.Gain + 1]; }
                 }
             }
             setTollTip();
@@ -1208,7 +1214,7 @@ namespace UVPadAnlagenmodus
             Font font = dGV_Anlagen.DefaultCellStyle.Font;
             for (int i = 0; i < dGV_Anlagen.RowCount; i++)
             {
-                if (dGV_Anlagen["C_Empf", i].Value.ToString() != empf)
+                if (Convert.ToString(dGV_Anlagen["C_Empf", i].Value) != empf)
                 {
                     dGV_Anlagen["C_Gain", i].ReadOnly = true;
                     dGV_Anlagen.Rows[i].Cells[dGV_Anlagen.Columns["C_Gain"].Index].Style.ForeColor = Color.LightGray;

@@ -22,8 +22,9 @@ namespace WindowsFormsApplication1
 
             if (wellenlaenge >= 380 && wellenlaenge < 440)
             {
-                // Example: at 410 nm red is 255*30/60 = 127, green is 0 and blue is 255.
-                rgb_rot_anteil = (int)(255 * (wellenlaenge - 380) / (440 - 380));
+                // Red falls towards 440 nm. Example: at 410 nm red is 255*30/60 = 127, green is
+                // 0 and blue is 255.
+                rgb_rot_anteil = (int)(255 * (440 - wellenlaenge) / (440 - 380));
 
                 rgb_gruen_anteil = 0;
 
@@ -103,9 +104,9 @@ namespace WindowsFormsApplication1
                 faktor = 1.0;
 
 
-            // The brightness multiplier comes from the SpektrumRGB control's Maximum. Results are
-            // clamped to 0..255 afterwards.
-            sterken = SpektrumRGB.Maximum;
+            // The brightness multiplier comes from the SpektrumRGB control's current setting.
+            // Results are clamped to 0..255 afterwards.
+            sterken = SpektrumRGB.Value;
 
            
             // Components that are already 0 stay 0, so only non-zero channels are scaled and

@@ -221,7 +221,7 @@ namespace WindowsFormsApplication1
                                     }
                                     else
                                     {
-                                        if (ff == "btnExport_Alle")
+                                        if (ff == "btnExport_Alle" && dataGridView1["Messung", qwq].Value.ToString() != " * Keine Messung * ")
                                         {
                                             data_for_export.Write(seperator_var[qwq] + wirkfunktionALLE[nnn]);
                                         }
@@ -428,12 +428,12 @@ namespace WindowsFormsApplication1
                                 if (ff == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", qwq].Value.ToString() == "True")
-                                        data_for_export.Write(seperator_var[qwq] + einheit_Bestrahlungsdosis_in_Messung[0].Replace("²", "2"));
+                                        data_for_export.Write(seperator_var[qwq] + einheit_Bestrahlungsdosis_in_Messung[qwq].Replace("²", "2"));
                                 }
                                 else
                                 {
                                     if (ff == "btnExport_Alle" && dataGridView1["Messung", qwq].Value.ToString() != " * Keine Messung * ")
-                                        data_for_export.Write(seperator_var[qwq] + einheit_Bestrahlungsdosis_in_Messung[0].Replace("²", "2"));
+                                        data_for_export.Write(seperator_var[qwq] + einheit_Bestrahlungsdosis_in_Messung[qwq].Replace("²", "2"));
                                 }
                             }
                             data_for_export.Write(System.Environment.NewLine);
@@ -705,13 +705,13 @@ namespace WindowsFormsApplication1
                                 if (ff == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", qwq].Value.ToString() == "True")
-                                        if (ausgewaehlteSprache == "DE") data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq]).ToString() + 1.ToString()).ToString().Replace(",", system_trennzeichen));
-                                        else data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq]).ToString() + 1.ToString()).ToString().Replace(",", system_trennzeichen));
+                                        if (ausgewaehlteSprache == "DE") data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
+                                        else data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if (ff == "btnExport_Alle" && dataGridView1["Messung", qwq].Value.ToString() != " * Keine Messung * ")
-                                        data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq]).ToString() + 1.ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((seperator_var[qwq] + (messdauer_t[qwq, 0] * zeitverlauf_intervall[qwq] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
                                 }
                             }
 

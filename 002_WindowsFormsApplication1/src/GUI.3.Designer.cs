@@ -1688,6 +1688,7 @@ using System.Windows.Forms.DataVisualization.Charting;
             ((System.ComponentModel.ISupportInitialize)(this.chartSpectrum3)).EndInit();
             tabPage4.ResumeLayout(false);           
             ((System.ComponentModel.ISupportInitialize)(this.chartSpectrum4)).EndInit();
+            this.groupBox2.ResumeLayout(false);
             
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();

@@ -33,6 +33,79 @@ namespace WindowsFormsApplication1
                 else teiler_messwerte[i] = Int32.Parse(wholeString[6345 + (i * bytesProMessung)], NumberStyles.HexNumber);
             }
 
+            // Byte 6349 sets the sample interval in seconds and a y factor of 1 or 100 for the
+            // time course; it is read before the courses, which are scaled with the factor. Each
+            // interval from 1 down to 0.01 s has one code with factor 1 and another with factor
+            // 100. Unlisted codes keep the previous values.
+            for (int k = 0; k < maximaleAnzahlMessungen; k++)
+            {
+                if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x00)
+                {
+                    zeitverlauf_intervall[k] = 1;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x01)
+                {
+                    zeitverlauf_intervall[k] = 1;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x04)
+                {
+                    zeitverlauf_intervall[k] = 0.25;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x0A)
+                {
+                    zeitverlauf_intervall[k] = 0.1;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x14)
+                {
+                    zeitverlauf_intervall[k] = 0.05;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x32)
+                {
+                    zeitverlauf_intervall[k] = 0.02;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x64)
+                {
+                    zeitverlauf_intervall[k] = 0.01;
+                    faktor_messwerte_y_Zeitverlauf[k] = 1;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x6F)
+                {
+                    zeitverlauf_intervall[k] = 1;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x72)
+                {
+                    zeitverlauf_intervall[k] = 0.25;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x78)
+                {
+                    zeitverlauf_intervall[k] = 0.1;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x82)
+                {
+                    zeitverlauf_intervall[k] = 0.05;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0xA0)
+                {
+                    zeitverlauf_intervall[k] = 0.02;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0xD2)
+                {
+                    zeitverlauf_intervall[k] = 0.01;
+                    faktor_messwerte_y_Zeitverlauf[k] = 100;
+                }
+            }
+
             //Zeitpunkt der Messung auslesen
             for (int i = 0; i < maximaleAnzahlMessungen; i++)
             {
@@ -99,7 +172,7 @@ namespace WindowsFormsApplication1
                 for (int i = 9 + 2046; array_pos_messwert_zeitverlauf < 480; i += 2)
                 {
                     // Each sample is the 16-bit raw value divided by the record divisor and
-                    // multiplied by faktor_messwerte_y_Zeitverlauf as it stands at this point. The
+                    // multiplied by the record's faktor_messwerte_y_Zeitverlauf from byte 6349. The
                     // entries "E8","03" give 1000. With divisor 10 and factor 1 the sample is 100.
                     zeitverlauf_array_pos_messwerte_UVA[k, array_pos_messwert_zeitverlauf] =
 
@@ -210,9 +283,8 @@ namespace WindowsFormsApplication1
                 int array_pos_messwert_maxValues = 0;
                 for (int i = 6279; array_pos_messwert_maxValues < 8; i = i + 4)
                 {
-                    // Convert.ToInt32 throws OverflowException for a raw value above 2147483647,
-                    // even though uint.Parse accepts it.
-                    values_MaxBes_MaxDosis[k, array_pos_messwert_maxValues] = ((double)Convert.ToInt32((uint.Parse((wholeString[i + (k * bytesProMessung) + 3])
+                    // The raw value is unsigned, so it is widened to 64 bits.
+                    values_MaxBes_MaxDosis[k, array_pos_messwert_maxValues] = ((double)Convert.ToInt64((uint.Parse((wholeString[i + (k * bytesProMessung) + 3])
                                                + (wholeString[i + (k * bytesProMessung) + 2])
                                                + (wholeString[i + (k * bytesProMessung) + 1])
                                                + (wholeString[i + (k * bytesProMessung)]), NumberStyles.HexNumber))) / (double)teiler_messwerte[k]);
@@ -403,78 +475,6 @@ namespace WindowsFormsApplication1
                 }
             }
 
-            // Byte 6349 sets the sample interval in seconds and a y factor of 1 or 100 for the
-            // time course. Each interval from 1 down to 0.01 s has one code with factor 1 and
-            // another with factor 100. Unlisted codes keep the previous values.
-            for (int k = 0; k < maximaleAnzahlMessungen; k++)
-            {
-                if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x00)
-                {
-                    zeitverlauf_intervall[k] = 1;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x01)
-                {
-                    zeitverlauf_intervall[k] = 1;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x04)
-                {
-                    zeitverlauf_intervall[k] = 0.25;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x0A)
-                {
-                    zeitverlauf_intervall[k] = 0.1;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x14)
-                {
-                    zeitverlauf_intervall[k] = 0.05;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x32)
-                {
-                    zeitverlauf_intervall[k] = 0.02;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x64)
-                {
-                    zeitverlauf_intervall[k] = 0.01;
-                    faktor_messwerte_y_Zeitverlauf[k] = 1;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x6F)
-                {
-                    zeitverlauf_intervall[k] = 1;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x72)
-                {
-                    zeitverlauf_intervall[k] = 0.25;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x78)
-                {
-                    zeitverlauf_intervall[k] = 0.1;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0x82)
-                {
-                    zeitverlauf_intervall[k] = 0.05;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0xA0)
-                {
-                    zeitverlauf_intervall[k] = 0.02;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-                else if (Convert.ToInt32(uint.Parse(wholeString[6349 + (k * bytesProMessung)], NumberStyles.HexNumber)) == 0xD2)
-                {
-                    zeitverlauf_intervall[k] = 0.01;
-                    faktor_messwerte_y_Zeitverlauf[k] = 100;
-                }
-            }
-
             // Only devices whose name contains neither "UVpadE" nor "optoSPECE" and that pass the
             // 1.3.3 version test store the Emax time fields.
             if (!geraeteName.Contains("UVpadE") &&!geraeteName.Contains("optoSPECE") && versionspruefung(geraeteVersion, "1.3.3"))
@@ -497,10 +497,10 @@ namespace WindowsFormsApplication1
                 for (int k = 0; k < maximaleAnzahlMessungen; k++)
                 {
                     // Byte 6352 is a 1-based weighting-function number, so 1 selects entry 0 of
-                    // wirkfunktionALLE. Numbers above 7 give index 7 or more, which is set to
-                    // index 1.
+                    // wirkfunktionALLE. Numbers above 7 give index 7 or more, and 0 gives -1; both
+                    // are set to index 1.
                     nummer_WF_in_Messung[k] = Convert.ToInt64(uint.Parse(wholeString[6352 + (k * bytesProMessung)], NumberStyles.HexNumber)) - 1;
-                    if (nummer_WF_in_Messung[k] > 6) nummer_WF_in_Messung[k] = 1;
+                    if (nummer_WF_in_Messung[k] > 6 || nummer_WF_in_Messung[k] < 0) nummer_WF_in_Messung[k] = 1;
                     // ToString of a long is never empty, so the lookup always runs for these
                     // devices.
                     if (nummer_WF_in_Messung[k].ToString() != "") wirkfunktionInMessung[k, 0] = wirkfunktionALLE[nummer_WF_in_Messung[k]];

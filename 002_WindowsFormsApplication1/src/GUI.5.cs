@@ -566,8 +566,8 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Picks the X tick spacing from the axis length; the first band that fits is used. A
-        /// length above 300 and below 480 matches no branch, so the previous interval stays.
+        /// Picks the X tick spacing from the axis length; the first band that fits is used, and
+        /// any length above 300 gets 30.
         /// </summary>
         private void set_X_Interval_Zeitverlauf(double zeit)
         {
@@ -584,7 +584,7 @@ namespace WindowsFormsApplication1
                 chartSpectrum2.ChartAreas[0].AxisX.Interval = 10;
             else if (zeit <= 300)
                 chartSpectrum2.ChartAreas[0].AxisX.Interval = 20;
-            else if (zeit >= 480)
+            else
                 chartSpectrum2.ChartAreas[0].AxisX.Interval = 30;
         }
 
@@ -728,10 +728,10 @@ namespace WindowsFormsApplication1
             mess9_UVB_Staerke.AxisLabel = UVbereich_E3_GUI_Text;
             mess9_UVC_Staerke.AxisLabel = UVbereich_E4_GUI_Text;
 
-            mess10_VIS_Dosis.AxisLabel = UVbereich_E1_GUI_Text;
-            mess10_UVA_Dosis.AxisLabel = UVbereich_E2_GUI_Text;
-            mess10_UVB_Dosis.AxisLabel = UVbereich_E3_GUI_Text;
-            mess10_UVC_Dosis.AxisLabel = UVbereich_E4_GUI_Text;
+            mess10_VIS_Staerke.AxisLabel = UVbereich_E1_GUI_Text;
+            mess10_UVA_Staerke.AxisLabel = UVbereich_E2_GUI_Text;
+            mess10_UVB_Staerke.AxisLabel = UVbereich_E3_GUI_Text;
+            mess10_UVC_Staerke.AxisLabel = UVbereich_E4_GUI_Text;
 
             mess1_VIS_Dosis.AxisLabel = UVbereich_E1_GUI_Text;
             mess1_UVA_Dosis.AxisLabel = UVbereich_E2_GUI_Text;

@@ -399,8 +399,9 @@ namespace WindowsFormsApplication1
                 // A slot counts as empty when the first byte of its block reads "FF".
                 if (wholeString[i * bytesProMessung] != "FF")
                 {
-                    // The row is then read back as Rows[i], which assumes one row was added for
-                    // every slot before it.
+                    // The row is then read back as Rows[i], so empty slots before the first
+                    // measurement get their placeholder rows here.
+                    while (dataGridView1.Rows.Count < i) this.dataGridView1.Rows.Add(PC_default_display);
                     dataGridView1.Rows.Add(1);
 
                     // Markiere fehlerhafte Messungen farblich
@@ -436,8 +437,8 @@ namespace WindowsFormsApplication1
                 else
                 if (countMessungen != 0)
                 {
-                    // Empty slots only get a placeholder row once at least one measurement has
-                    // been added.
+                    // Empty slots after a measurement get a placeholder row at once, those before
+                    // the first one when it is added.
                     this.dataGridView1.Rows.Add(PC_default_display);
                 }
             }
@@ -607,9 +608,9 @@ namespace WindowsFormsApplication1
                 lblBesStaerke.Text = "Bestrahlungsstärke [*]";
                 lblBesDosis.Text = "Bestrahlungsdosis [*]";
                 chartSpectrum.ChartAreas[0].AxisY.Title = "[E */nm]";
-                chartSpectrum2.ChartAreas[0].AxisY.Title = "[E */nm]";
-                chartSpectrum3.ChartAreas[0].AxisY.Title = "[E */nm]";
-                chartSpectrum4.ChartAreas[0].AxisY.Title = "[D */nm]";
+                chartSpectrum2.ChartAreas[0].AxisY.Title = "[E *]";
+                chartSpectrum3.ChartAreas[0].AxisY.Title = "[E *]";
+                chartSpectrum4.ChartAreas[0].AxisY.Title = "[D *]";
             }
         }
         #endregion       

@@ -95,6 +95,7 @@ namespace WindowsFormsApplication1
 						catch (SystemException) 
 						{
 							loeschenErfolgreich = false;
+							serialPort1.Close();
 						}
 					}
 					catch (NullReferenceException) 
@@ -103,7 +104,7 @@ namespace WindowsFormsApplication1
 					}
 	            	retry++;
 	            }
-	            while (retry == 10);
+	            while (retry < 10 && loeschenErfolgreich == false);
 
 	            if (loeschenErfolgreich == true)
 	            {
@@ -290,7 +291,7 @@ namespace WindowsFormsApplication1
 			                    serialPort1.Close();
 			                }
 			            }
-			            catch (SystemException) { }
+			            catch (SystemException) { serialPort1.Close(); }
 					}
 					catch (NullReferenceException) { }
 			}
@@ -305,8 +306,9 @@ namespace WindowsFormsApplication1
 	            else
 	            {
 	                maximaleAnzahlMessungen = 50;
-	                // The header is requested until a serial number arrives. This loop has no
-	                // retry limit, so a device that never answers keeps the UI thread here.
+	                // The header is requested until a serial number arrives, at most 20 times; a
+	                // device that never sends it then runs into the download's timeout.
+	                int headerVersuche = 0;
 	                do
 	                {
 	                    header = true;
@@ -315,7 +317,7 @@ namespace WindowsFormsApplication1
 	                    serialPort1.Close();
 	                    header = false;
 	                }
-	                while (uvpad_Serienummer == "???");
+	                while (uvpad_Serienummer == "???" && ++headerVersuche < 20);
 	                
 	                btnInfo.Enabled = true;
 	                
@@ -364,7 +366,8 @@ namespace WindowsFormsApplication1
 
         private void GUI_Load(object sender, EventArgs e)
         {
-            btnVerbinden.PerformClick();
+            // PerformClick is ignored while the form is not yet visible, so the handler is called.
+            btnVerbinden_Click(btnVerbinden, EventArgs.Empty);
         }
     
         private void aktiveTabpageMerken(object sender, EventArgs e)
@@ -653,10 +656,9 @@ namespace WindowsFormsApplication1
 		    	
 				abweichungBerechnetFurMessung = update;
 		        // A zero sum divided by zero gives NaN, and a positive total divided by zero gives
-		        // infinity. The check on the next line compares this value with a culture-specific
-		        // text, so it only catches a value whose ToString matches that exact text.
+		        // infinity; both leave the doses uncorrected.
 		        abweichungZuUVpad = calc_check_gesamt / Dosis_Slider_Gesamt;
-		        if (abweichungZuUVpad.ToString () == "n. def.") abweichungZuUVpad = 1;
+		        if (double.IsNaN(abweichungZuUVpad) || double.IsInfinity(abweichungZuUVpad)) abweichungZuUVpad = 1;
 			}
 			
 			// The same factor scales every band, so the ratio between bands stays as it was
@@ -737,9 +739,9 @@ namespace WindowsFormsApplication1
 					return;
 				}
 			
-				// The non-short-circuit & evaluates every Convert call even when the name does not
-				// match. An empty other box would then throw FormatException.
-				if (tbxName == textBox_xmin.Name.ToString()  &  Convert.ToInt32(textBox_xmin.Text.ToString()) >= 0  &  Convert.ToInt32(textBox_xmin.Text.ToString()) < 120  &  Convert.ToInt32(textBox_xmin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisX.Maximum)
+				// && stops at a name that does not match, so an empty other box is never
+				// converted.
+				if (tbxName == textBox_xmin.Name.ToString() && Convert.ToInt32(textBox_xmin.Text.ToString()) >= 0 && Convert.ToInt32(textBox_xmin.Text.ToString()) < 120 && Convert.ToInt32(textBox_xmin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisX.Maximum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisX.Minimum = Convert.ToInt32(textBox_xmin.Text.ToString());
 					// The X interval follows the new range, and the figures are then refreshed
@@ -748,20 +750,20 @@ namespace WindowsFormsApplication1
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
-				else if (tbxName == textBox_xmax.Name.ToString()  &  Convert.ToInt32(textBox_xmax.Text.ToString()) > 0  &  Convert.ToInt32(textBox_xmax.Text.ToString()) <= 120  &  Convert.ToInt32(textBox_xmax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisX.Minimum)
+				else if (tbxName == textBox_xmax.Name.ToString() && Convert.ToInt32(textBox_xmax.Text.ToString()) > 0 && Convert.ToInt32(textBox_xmax.Text.ToString()) <= 120 && Convert.ToInt32(textBox_xmax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisX.Minimum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisX.Maximum = Convert.ToInt32(textBox_xmax.Text.ToString());
 					set_X_Interval_Zeitverlauf(chartSpectrum2.ChartAreas[0].AxisX.Maximum - chartSpectrum2.ChartAreas[0].AxisX.Minimum);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
-				else if (tbxName == textBox_ymin.Name.ToString() & Convert.ToInt32(textBox_ymin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisY.Maximum)
+				else if (tbxName == textBox_ymin.Name.ToString() && Convert.ToInt32(textBox_ymin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisY.Maximum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisY.Minimum = Convert.ToInt32(textBox_ymin.Text.ToString());
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 
 				}
-				else if (tbxName == textBox_ymax.Name.ToString()  &  Convert.ToInt32(textBox_ymax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisY.Minimum)
+				else if (tbxName == textBox_ymax.Name.ToString() && Convert.ToInt32(textBox_ymax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisY.Minimum)
 				{
 					chartSpectrum2.ChartAreas[0].AxisY.Maximum = Convert.ToInt32(textBox_ymax.Text.ToString());
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);

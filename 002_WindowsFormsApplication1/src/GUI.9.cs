@@ -449,6 +449,7 @@ namespace WindowsFormsApplication1
                 comment_GUI.userKommentar = Convert.ToString(dataGridView1[15, e.RowIndex].Value);              // kommt jetzt im insert.text zum laufen
                 kleinesInsert.sprache = ausgewaehlteSprache;
                 kleinesInsert.ShowDialog();                                                                 // the dialog appears locked until a button is pressed
+                kleinesInsert.Dispose();
 
                 // kommentarUebergabe is read only after ShowDialog returns. The same row index
                 // addresses both kommentarINmessung and the grid.

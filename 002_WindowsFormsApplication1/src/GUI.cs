@@ -139,6 +139,8 @@ namespace WindowsFormsApplication1
             // 1 ms is below the Windows Forms timer resolution, so the bar updates at the system
             // tick rate rather than every millisecond.
             timer1.Interval = 1;
+            // Removed first, so that a repeated download keeps one handler per timer.
+            timer1.Tick -= IncreaseProgressBar;
             timer1.Tick += IncreaseProgressBar;
             timer1.Start();
         }
@@ -146,6 +148,7 @@ namespace WindowsFormsApplication1
         private void InitializeTimer2()
         {
             timer2.Interval = 5000;
+            timer2.Tick -= TimeOut_NoData;
             timer2.Tick += TimeOut_NoData;
             timer2.Start();
         }
@@ -153,6 +156,7 @@ namespace WindowsFormsApplication1
         private void InitializeTimer3()
         {
             timer3.Interval = 40000;
+            timer3.Tick -= FatalTimeOut;
             timer3.Tick += FatalTimeOut;
             timer3.Start();
         }
@@ -217,6 +221,8 @@ namespace WindowsFormsApplication1
             progressBar1.Visible = false;
             this.Cursor = Cursors.Default;
             btnVerbinden.Enabled = true;
+            btnInfo.Enabled = true;
+            btnFormatieren.Enabled = true;
 
             if (serialPort1.IsOpen)
                 serialPort1.Close();
@@ -286,8 +292,6 @@ namespace WindowsFormsApplication1
 
                     if (serialPort1.IsOpen)
                     {
-                        // Each start adds another Tick handler with +=. Repeated download attempts
-                        // attach the same handler again, so it runs more than once per tick.
                         InitializeTimer1();                             //die Timer Routinen werden hier initialisiert,     
                         InitializeTimer2();                             //Aktion durch die Timer müssen aber auch in der 
                         InitializeTimer3();                             //Timer Methode durchgeführt werden
@@ -311,6 +315,8 @@ namespace WindowsFormsApplication1
                 {
                     progressBar1.Visible = false;
                     this.Cursor = Cursors.Default;
+                    btnInfo.Enabled = true;
+                    btnFormatieren.Enabled = true;
                     return;
                 }
                 

@@ -16,7 +16,7 @@ namespace WindowsFormsApplication1
     /// Form that runs the instrument over serialPort_scope. It sends one-byte commands, reassembles
     /// the replies on the serial thread, and turns them into spectra, band irradiances and CSV
     /// reports. Each request blocks the UI thread in a DoEvents loop until the receive handler sets
-    /// the matching flag.
+    /// the matching flag, or for at most five seconds.
     /// </summary>
     public class scope_Spektrum_GUI : Form
     {
@@ -867,7 +867,7 @@ namespace WindowsFormsApplication1
                     dark_avg_measurement = avg_imported_measurements(dark_measurements);                        // Mittelwert über alle eingelesenen Dunkelstromspektren
                     berechne_avg_aussteuerung_importierte_messungen();                                          // Berechne Ausssteurung im Mittelwert
                     Invoke(new EventHandler(drawCurrentMeasurement));                                            //Zeichne Berechnetes Ergebnis auf den Chart2
-                    if (Math.Round((Convert.ToInt32(dark_aussterung_avg_measurements_counts) / 4095.0) * 100, 0) > 20) { user_hinweis("darkmessung_beendet_hohe_Aussteuerung"); }
+                    if (Convert.ToInt32(dark_aussterung_avg_measurements_counts) > 20) { user_hinweis("darkmessung_beendet_hohe_Aussteuerung"); }
                     else { user_hinweis("darkmessung_beendet");  }
                     dunkelmessungen = false;
                     readBefehlgesendet = false;
@@ -1416,6 +1416,8 @@ namespace WindowsFormsApplication1
 
         private void initialisiere_progressBar_importierteMessungen()
         { // Fortschrittsbalken für die importierten Messungen vorbereiten und einblenden
+            // An emptied averaging box gets the last accepted count back before the run reads it.
+            if (textBox_anzahl_messungen.Text == "") textBox_anzahl_messungen.Text = anzahl_ZU_importierendeMessungen.ToString();
             progressBar_importierteMessungen.Minimum = 0;
             progressBar_importierteMessungen.Maximum = 100;
             // Integer division, so the first step equals one increment of drawCurrentMeasurement.
@@ -1467,11 +1469,13 @@ namespace WindowsFormsApplication1
             byteLaenge_antwortAufSendeBefehl = byteLaenge_WF_Name;
             sendStringAnComPort(get_befehlsnummer_Name_ausgewaehlteWirkfunktion);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();          //Nachrichten abarbeiten, bis die Antwort eingetroffen ist
+                Thread.Sleep(1);
             }
-            while (antwortErhalten == false);
+            while (antwortErhalten == false && DateTime.Now < bis);
         }
 
         /// <summary>
@@ -1488,23 +1492,24 @@ namespace WindowsFormsApplication1
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
             sendStringAnComPort(zweiterTeil_integrationszeit.ToString());           // zweites Byte
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
-            // Shows the integration time recorded for the light run. For a dark run this is the
-            // value of the previous light run.
-            lbl_show_in_Chart_t_Int.Text = context_for_lbl_show_in_Chart_t_Int + integrationszeit_light_bei_messung + " ms";
+            // Shows the integration time just set, given in 10 ms units.
+            lbl_show_in_Chart_t_Int.Text = context_for_lbl_show_in_Chart_t_Int + integrationszeit + "0 ms";
         }
 
         /// <summary>
-        /// The slot number itself (112..121) is the request. The method returns only after
-        /// formatiere_WF has set WFeingelesen.
+        /// The slot number itself (112..121) is the request. The method returns after
+        /// formatiere_WF has set WFeingelesen, or after five seconds without a reply.
         /// </summary>
         private void get_name_WF(int nummer_wf)
         { // hole WF-Name von Nummer
             WFeingelesen = false;
             sendStringAnComPort(nummer_wf.ToString());                                              // 112-121
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do {
                 Application.DoEvents();                                                              //Nachrichten abarbeiten, bis der Name eingelesen ist
-            } while (WFeingelesen == false);
+                Thread.Sleep(1);
+            } while (WFeingelesen == false && DateTime.Now < bis);
             // Empty, "0" or null means the slot holds no function. Such slots keep their
             // placeholder item and are not counted.
             if (wirkfunktionen_name[nummer_wf - 112] != "" && wirkfunktionen_name[nummer_wf - 112] != "0" && wirkfunktionen_name[nummer_wf - 112] != null)
@@ -1540,8 +1545,8 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Reply length and command must be set before sending, because the reply can arrive during
-        /// the pause that follows and is matched against both. The method returns only after
-        /// formatiere_WirkfunktionWertetabelle has set variable_eingelesen.
+        /// the pause that follows and is matched against both. The method returns after
+        /// formatiere_WirkfunktionWertetabelle has set variable_eingelesen, or after five seconds.
         /// </summary>
         private void get_WF_Tabelle()
         { // holt Wirkfunktionstabelle vom UVpad
@@ -1550,15 +1555,17 @@ namespace WindowsFormsApplication1
             variable_eingelesen = false;
             sendStringAnComPort(get_befehlsnummer_WF_Tabelle);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();
-            } while (variable_eingelesen == false);
+                Thread.Sleep(1);
+            } while (variable_eingelesen == false && DateTime.Now < bis);
         }
 
         /// <summary>
         /// Same request pattern as get_WF_Tabelle: length, command, clear flag, send, then pump
-        /// messages until the receive handler sets the flag.
+        /// messages until the receive handler sets the flag or five seconds have passed.
         /// </summary>
         private void get_KalibFaktor_current_WF()
         { // holt den Kalibierfaktor zur im UVpad angezeigten Wirkfunktion, wird für Kalibriermodus verwendet
@@ -1568,10 +1575,12 @@ namespace WindowsFormsApplication1
             variable_eingelesen = false;
             sendStringAnComPort(current_command);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();
-            } while (variable_eingelesen == false);
+                Thread.Sleep(1);
+            } while (variable_eingelesen == false && DateTime.Now < bis);
             lbl_show_in_Chart_kalibFaktor.Text = context_for_lbl_show_in_Chart_kalibFaktor + kalibfaktor_importiert;
         }
 
@@ -1587,10 +1596,12 @@ namespace WindowsFormsApplication1
             variable_eingelesen = false;
             sendStringAnComPort(current_command);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();
-            } while (variable_eingelesen == false);
+                Thread.Sleep(1);
+            } while (variable_eingelesen == false && DateTime.Now < bis);
             lbl_show_in_Chart_t_Int.Text = context_for_lbl_show_in_Chart_t_Int + intergrationszeit_ausUVpad + " ms";
             textBox_Integrationszeit.Text = intergrationszeit_ausUVpad;
         }
@@ -1606,10 +1617,12 @@ namespace WindowsFormsApplication1
             variable_eingelesen = false;
             sendStringAnComPort(current_command);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();
-            } while (variable_eingelesen == false);
+                Thread.Sleep(1);
+            } while (variable_eingelesen == false && DateTime.Now < bis);
             lbl_show_in_Chart_addCounts.Text = context_for_lbl_show_in_Chart_addCounts + addCounts_ausUVpad;
         }
 
@@ -1624,10 +1637,12 @@ namespace WindowsFormsApplication1
             variable_eingelesen = false;
             sendStringAnComPort(current_command);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
+            DateTime bis = DateTime.Now.AddSeconds(5);
             do
             {
                 Application.DoEvents();
-            } while (variable_eingelesen == false);
+                Thread.Sleep(1);
+            } while (variable_eingelesen == false && DateTime.Now < bis);
             lbl_show_in_Chart_deltaLambda.Text = context_for_lbl_show_in_Chart_deltaLambda + deltaLambda_importiert;
         }  
 
@@ -1937,7 +1952,11 @@ namespace WindowsFormsApplication1
                     btn_start_dark_messungen.Enabled = true;
                     btn_start_light_messungen.Enabled = false;
                 }
-                else btn_start_dark_messungen.Enabled = false;
+                else
+                {
+                    btn_start_dark_messungen.Enabled = false;
+                    btn_start_light_messungen.Enabled = true;
+                }
                 progressBar_importierteMessungen.Visible = false;
                 lbl_anzahl_importierte_messungen_progressbar.Visible = false;
             }
@@ -1969,10 +1988,11 @@ namespace WindowsFormsApplication1
         /// Rounds the entry to 10 ms steps and clamps it to 10..30000 ms. Halves round to even: 105
         /// gives 100 and 115 gives 120. t_Int is updated only when no clamping was needed;
         /// ladeStartWerte reads the text box again before each run in any case. Returns false if
-        /// the text contains anything but digits.
+        /// the text contains anything but digits; an empty box gets the current t_Int back.
         /// </summary>
         private Boolean formatCheck_t_Int()
         {
+                if (textBox_Integrationszeit.Text == "") textBox_Integrationszeit.Text = t_Int + "0";
                 if (System.Text.RegularExpressions.Regex.IsMatch(textBox_Integrationszeit.Text, "[^0-9]")) { return (false); }
                 else
                 {
@@ -2328,7 +2348,7 @@ namespace WindowsFormsApplication1
                                 // ToString already uses the current culture, this changes only
                                 // values where the two differ.
                                 if (checkBox_modus_kalibrierung.Checked) sw.Write(wellenlaenge[pixel].ToString().Replace(",", system_trennzeichen) + ";" + kali_calculated_irradiance_measurement_values[pixel].ToString().Replace(",", system_trennzeichen) + ";");
-                                else if (checkBox_modus_rohdaten.Checked) sw.Write(wellenlaenge[pixel].ToString().Replace(",", system_trennzeichen)+ ";" + light_avg_measurement[pixel].ToString().Replace(",", system_trennzeichen) + ";");
+                                else if (checkBox_modus_rohdaten.Checked) sw.Write(wellenlaenge[pixel].ToString().Replace(",", system_trennzeichen)+ ";" + raw_calculated_irradiance_measurement_values[pixel].ToString().Replace(",", system_trennzeichen) + ";");
                                 if (senderName == "btn_export_measurements")
                                 {
                                     for (int es = 0; es < anzahl_importierteMessungen; es++) {
@@ -2362,7 +2382,7 @@ namespace WindowsFormsApplication1
                                 if (u == 0)
                                 {
                                     if (checkBox_modus_rohdaten.Checked) { sw.Write("Wavelenght [nm]; Spectrum [Counts];"); }
-                                    else if (checkBox_modus_kalibrierung.Checked) { sw.Write("Wavelenght [nm]; Spectrum " + messgeraet_einheit_E.Replace("²", "2/nm")); }
+                                    else if (checkBox_modus_kalibrierung.Checked) { sw.Write("Wavelenght [nm]; Spectrum " + messgeraet_einheit_E.Replace("²", "2/nm") + ";"); }
                                 }
                                 if (senderName == "btn_export_measurements") 
                                 {
@@ -2387,8 +2407,10 @@ namespace WindowsFormsApplication1
                                 {
                                     for (int os = 0; os < anzahl_importierteMessungen; os++)
                                     {
-                                        if (checkBox_dark_auto.Checked) sw.Write((light_measurements[os, o] - dark_avg_measurement[o]).ToString().Replace(",", system_trennzeichen) + ";");
-                                        else if (checkBox_dark_manuell.Checked) sw.Write((light_measurements[os, o]*tabelle_aktuelle_WF[o]).ToString().Replace(",", system_trennzeichen) + ";");
+                                        if (checkBox_modus_kalibrierung.Checked && checkBox_dark_auto.Checked) sw.Write((light_measurements[os, o] - dark_avg_measurement[o]).ToString().Replace(",", system_trennzeichen) + ";");
+                                        else if (checkBox_modus_kalibrierung.Checked && checkBox_dark_manuell.Checked) sw.Write(((light_measurements[os, o] - dark_avg_measurement[o]) * tabelle_aktuelle_WF[o]).ToString().Replace(",", system_trennzeichen) + ";");
+                                        else if (checkBox_modus_rohdaten.Checked && checkBox_dark_manuell.Checked) sw.Write((light_measurements[os, o] - dark_avg_measurement[o]).ToString().Replace(",", system_trennzeichen) + ";");
+                                        else if (checkBox_modus_rohdaten.Checked && checkBox_dark_ohne.Checked) sw.Write(light_measurements[os, o].ToString().Replace(",", system_trennzeichen) + ";");
                                     }
                                 }
                                 sw.Write(System.Environment.NewLine);
@@ -2444,7 +2466,7 @@ namespace WindowsFormsApplication1
                                             sw.Write(wellenlaenge[pixel].ToString().Replace(",", system_trennzeichen) + ";" + dark_avg_measurement[pixel].ToString().Replace(",", system_trennzeichen) + ";");
                                         if (senderName == "btn_export_measurements")
                                         {
-                                            for (int es = 0; es < anzahl_importierteMessungen; es++) sw.Write((dark_measurements[es, pixel]* tabelle_aktuelle_WF[pixel]).ToString().Replace(",", system_trennzeichen) + ";");
+                                            for (int es = 0; es < anzahl_importierteMessungen; es++) sw.Write(dark_measurements[es, pixel].ToString().Replace(",", system_trennzeichen) + ";");
                                         }
                                             sw.Write("\n");
                                     }
@@ -2496,7 +2518,7 @@ namespace WindowsFormsApplication1
                                         sw.Write(wellenlaenge[pixel].ToString().Replace(",", system_trennzeichen) + ";" + dark_avg_measurement[pixel].ToString().Replace(",", system_trennzeichen) + ";");
                                     if (senderName == "btn_export_measurements")
                                     {
-                                        for (int es = 0; es < anzahl_importierteMessungen; es++) sw.Write((dark_measurements[es, pixel] * tabelle_aktuelle_WF[pixel]).ToString().Replace(",", system_trennzeichen) + ";");
+                                        for (int es = 0; es < anzahl_importierteMessungen; es++) sw.Write(dark_measurements[es, pixel].ToString().Replace(",", system_trennzeichen) + ";");
                                     }
                                     sw.Write("\n");
                                     }

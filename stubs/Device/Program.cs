@@ -163,7 +163,7 @@ namespace UVpadDevice
 
         Abschnitt Anlage() { return anlagen[gewaehlteAnlage - 1]; }
 
-        Abschnitt WF(int nummer) { return nummer < wirkfunktionen.Count ? wirkfunktionen[nummer] : new Abschnitt(); }
+        Abschnitt WF(int nummer) { return nummer >= 0 && nummer < wirkfunktionen.Count ? wirkfunktionen[nummer] : new Abschnitt(); }
 
         /// <summary>The counted spectra of a run, one every integration time.</summary>
         void Lauf(Stream antwort)
@@ -214,9 +214,10 @@ namespace UVpadDevice
             return daten.ToArray();
         }
 
-        /// <summary>One stored record as GUI.formatiereMessdaten reads it.</summary>
+        /// <summary>One stored record as GUI.formatiereMessdaten reads it; a slot marked "leer" is erased memory (FF).</summary>
         byte[] Datensatz(Abschnitt m, int laenge)
         {
+            if (m.Text("leer") != "") return Enumerable.Repeat((byte)0xFF, laenge).ToArray();
             byte[] r = new byte[laenge];
             DateTime t = DateTime.ParseExact(m.Text("zeitpunkt"), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             int[] zeit = { t.Year / 100, t.Year % 100, t.Month, t.Day, t.Hour, t.Minute, t.Second };
