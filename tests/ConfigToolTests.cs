@@ -205,5 +205,35 @@ namespace Tests
             Assert.Equal(new[] { Texte.Meldung31, Texte.Meldung32 }, portDialoge.ToArray());
             Assert.Equal("Reserve", Tabelle[1, 5].Value);
         }
+
+        [Fact]
+        public void VerstaerkungNullGiltUndEinUngueltigerWertBleibtBeimBearbeitenUndSprachwechselLeer()
+        {
+            geraet = new Geraet(daten => daten.Replace("verstaerkung=1\n\n[anlage]\nname=Trockner2", "verstaerkung=0\n\n[anlage]\nname=Trockner2")
+                .Replace("name=Band A\nempfindlichkeit=1", "name=Band A\nempfindlichkeit=9"));
+            Verbinde();
+
+            Assert.Equal(Spalte("C_Gain").Items[0], Tabelle[7, 0].Value);
+            Assert.Equal("", Tabelle[7, 0].ErrorText);
+            Assert.Equal(Texte.Fehler9, Tabelle[2, 2].ErrorText);
+
+            Tabelle[1, 0].Value = "Neu 1";
+            Hilfe.Rufe(Tabelle, "OnCellEndEdit", new DataGridViewCellEventArgs(1, 0));
+            Assert.Equal("Neu 1", Hilfe.Feld<UVPadAnlage[]>(form, "_UVPadAnlagen")[0].Name);
+
+            Knopf("b_Englisch").PerformClick();
+            Assert.Equal("off", Tabelle[7, 0].Value);
+        }
+
+        [Fact]
+        public void PortDerMehrAlsDenPufferSendetWirdUebergangen()
+        {
+            geraet = new Geraet();
+            using (new FremderPort("COM1", b => new byte[600]))
+                Verbinde();
+
+            Assert.Equal("COM3", Hilfe.Feld<ToolStripStatusLabel>(form, "tSSL_Comport").Text);
+            Assert.Equal("Trockner1", Tabelle[1, 0].Value);
+        }
     }
 }

@@ -174,6 +174,43 @@ namespace Tests
         public void Dispose() { aktiv = false; waechter.Join(); }
     }
 
+    /// <summary>
+    /// Another peer on a free loopback port, named for the serial port stand-in ahead of the ports
+    /// already set: it answers each byte it receives with what antwort gives (null: nothing).
+    /// </summary>
+    sealed class FremderPort : IDisposable
+    {
+        readonly TcpListener lauscher = new TcpListener(IPAddress.Loopback, 0);
+
+        public FremderPort(string name, Func<byte, byte[]> antwort)
+        {
+            lauscher.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (TcpClient verbindung = lauscher.AcceptTcpClient())
+                        {
+                            NetworkStream strom = verbindung.GetStream();
+                            for (int b; (b = strom.ReadByte()) >= 0; )
+                            {
+                                byte[] bytes = antwort((byte)b);
+                                if (bytes != null) strom.Write(bytes, 0, bytes.Length);
+                            }
+                        }
+                }
+                catch (SocketException) { }
+                catch (IOException) { }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
+            }) { IsBackground = true }.Start();
+            Environment.SetEnvironmentVariable("UVPAD_PORTS", name + "=127.0.0.1:" + ((IPEndPoint)lauscher.LocalEndpoint).Port + ";" + Environment.GetEnvironmentVariable("UVPAD_PORTS"));
+        }
+
+        public void Dispose() { lauscher.Stop(); }
+    }
+
     /// <summary>The device stand-in on a free loopback port, named COM3 for the serial port stand-in.</summary>
     sealed class Geraet : IDisposable
     {

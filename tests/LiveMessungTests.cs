@@ -121,6 +121,80 @@ namespace Tests
             Assert.Contains("Erythem", text);
             Assert.Contains("Seriennummer", text);
         }
+
+        Button Knopf(string name) { return Hilfe.Feld<Button>(fenster, name); }
+
+        /// <summary>Clicks the button and, where the click starts a run, waits for its end.</summary>
+        void Klicke(string knopf, bool lauf = false)
+        {
+            int meldungen = dialoge.Texte.Count;
+            Hilfe.Rufe(Knopf(knopf), "OnClick", EventArgs.Empty);
+            if (lauf) Hilfe.Warte(() => dialoge.Texte.Count > meldungen && !Hilfe.FremderDialogOffen(), 30000);
+        }
+
+        [Fact]
+        public void AbbruchDerHellmessungGibtIhrenStartWiederFrei()
+        {
+            Klicke("btn_start_light_messungen");
+            Klicke("btn_messung_abbrechen");
+
+            Assert.True(Knopf("btn_start_light_messungen").Enabled);
+        }
+
+        [Fact]
+        public void LeereFelderNehmenIhrenLetztenWert()
+        {
+            TextBox zeit = Hilfe.Feld<TextBox>(fenster, "textBox_Integrationszeit");
+            zeit.Text = "";
+            Hilfe.Rufe(zeit, "OnMouseLeave", EventArgs.Empty);
+            Assert.Equal("100", zeit.Text);
+
+            TextBox mittelungen = Hilfe.Feld<TextBox>(fenster, "textBox_anzahl_messungen");
+            mittelungen.Text = "";
+            Klicke("btn_start_light_messungen", true);
+            Assert.Equal("8", mittelungen.Text);
+            Assert.Equal(8, Hilfe.Feld<int>(fenster, "anzahl_importierteMessungen"));
+        }
+
+        [Fact]
+        public void RohdatenExportMitDunkelmessungSchreibtDieBereinigtenCountsInBeidenSprachen()
+        {
+            Kasten("checkBox_modus_rohdaten").Checked = true;
+            Kasten("checkBox_modus_kalibrierung").Checked = false;
+            Kasten("checkBox_dark_manuell").Checked = true;
+            Kasten("checkBox_dark_auto").Checked = false;
+            geraet.Sensor("dunkel");
+            Messe(true);
+            geraet.Sensor("hell");
+            Messe();
+            string pixel300 = Hilfe.Feld<double[]>(fenster, "wellenlaenge")[300] + ";";
+
+            foreach (string sprache in new[] { "DE", "EN" })
+            {
+                fenster.ausgewaehlteSprache = sprache;
+                datei = Hilfe.NeueDatei(".csv");
+                Klicke("btn_export_measurements");
+
+                string[][] zeilen = File.ReadAllLines(datei).Where(z => z.StartsWith(pixel300)).Select(z => z.Split(';').Skip(1).Where(f => f != "").ToArray()).ToArray();
+                // lamp 3 counts/ms at pixel 300, 100 ms, high gain 5: 1500 counts above the dark 40
+                Assert.Equal(Enumerable.Repeat("1500", 9), zeilen[0]);
+                Assert.Equal(Enumerable.Repeat("40", 9), zeilen[1]);
+            }
+        }
+
+        [Fact]
+        public void OhneAntwortKehrtJedeAnfrageZurueck()
+        {
+            Hilfe.Rufe(Hilfe.Feld<object>(fenster, "serialPort_scope"), "Close");
+            bool festgehalten = false;
+            CheckedListBox liste = Hilfe.Feld<CheckedListBox>(fenster, "checkedListBox_WFs");
+            System.Drawing.Rectangle zweite = liste.GetItemRectangle(1);
+            // Should a wait not end by itself, the reply is marked as read to end it.
+            using (new System.Threading.Timer(_ => { festgehalten = true; Hilfe.Setze(fenster, "variable_eingelesen", true); }, null, 40000, 100))
+                Hilfe.Rufe(liste, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, zweite.X + 5, zweite.Y + 2, 0));
+
+            Assert.False(festgehalten);
+        }
     }
 
     public class KalibModeTests : IDisposable

@@ -142,6 +142,20 @@ namespace Tests
         }
 
         [Fact]
+        public void EnterImZoomfeldGiltAuchWennEinAnderesLeerIst()
+        {
+            Starte();
+            Klicke(0);
+            Hilfe.Feld<TextBox>(gui, "textBox_xmin").Text = "";
+            TextBox xmax = Hilfe.Feld<TextBox>(gui, "textBox_xmax");
+            xmax.Text = "10";
+
+            Hilfe.Rufe(xmax, "OnKeyPress", new KeyPressEventArgs((char)Keys.Return));
+
+            Assert.Equal(10, Diagramm("chartSpectrum2").ChartAreas[0].AxisX.Maximum);
+        }
+
+        [Fact]
         public void DiagrammWirdAlsBildGespeichert()
         {
             Starte();
@@ -289,6 +303,106 @@ namespace Tests
             int[] gestartet = configTools().Except(vorher).ToArray();
             Assert.NotEmpty(gestartet);
             foreach (int id in gestartet) System.Diagnostics.Process.GetProcessById(id).Kill();
+        }
+    }
+
+    /// <summary>The viewer against devices whose data differ from the sample: an empty slot, large values, no measurements, no header.</summary>
+    public class ViewerGeraetedatenTests : IDisposable
+    {
+        readonly Dialoge dialoge = new Dialoge(f => Hilfe.Eingeben(f, datei));
+        static string datei;
+        Geraet geraet;
+        GUI gui;
+
+        DataGridView Tabelle { get { return Hilfe.Feld<DataGridView>(gui, "dataGridView1"); } }
+
+        public void Dispose()
+        {
+            if (geraet != null) geraet.Dispose();
+            Environment.SetEnvironmentVariable("UVPAD_PORTS", null);
+            Hilfe.Pause(300);
+            gui.Close();
+            gui.Dispose();
+            dialoge.Dispose();
+        }
+
+        void Starte(Func<string, string> aendern)
+        {
+            geraet = new Geraet(aendern);
+            gui = new GUI();
+            gui.Show();
+        }
+
+        static string LeererErsterPlatz(string daten)
+        {
+            return daten.Insert(daten.IndexOf("[messung]"), "[messung]\nleer=ja\n\n");
+        }
+
+        int Meldungen(string text) { return dialoge.Texte.Count(t => t.Contains(text)); }
+
+        [Fact]
+        public void LeererErsterPlatzGrosseWerteUndVerlaufsfaktorWerdenGelesen()
+        {
+            Starte(daten => LeererErsterPlatz(daten).Replace("staerke=125 320 45 4", "staerke=125 3000000000 45 4")
+                .Replace("intervall=1\nemax_zeit=12", "intervall=111\nemax_zeit=12").Replace("wirkfunktion=1\nkalibrierfaktor", "wirkfunktion=0\nkalibrierfaktor"));
+            Hilfe.Warte(() => Tabelle.Rows.Count == 4);
+
+            Assert.Equal(" * Keine Messung * ", Tabelle.Rows[0].Cells["Messung"].Value);
+            Assert.Equal("20.03.2026 - 14:05:09", Tabelle.Rows[1].Cells["Messung"].Value);
+            Assert.Equal("3000000000", Tabelle.Rows[1].Cells["UVA_BesSt"].Value);
+            // interval code 0x6F: one sample a second, scaled by 100
+            Assert.Equal(310 * 100, Hilfe.Feld<double[,]>(gui, "zeitverlauf_array_pos_messwerte_UVA")[1, 5]);
+            // action function number 0 is taken as the second one
+            Assert.Equal("UVA-Strahler", Hilfe.Feld<string[,]>(gui, "wirkfunktionInMessung")[1, 0]);
+        }
+
+        [Fact]
+        public void ExportAllerMitLeeremPlatzHaeltDieSpaltenUndSchreibtDieDauer()
+        {
+            Starte(LeererErsterPlatz);
+            Hilfe.Warte(() => Tabelle.Rows.Count == 4);
+            datei = Hilfe.NeueDatei(".csv");
+
+            Hilfe.Rufe(Hilfe.Feld<Button>(gui, "btnExport_Alle"), "OnClick", EventArgs.Empty);
+
+            string[] zeilen = File.ReadAllLines(datei);
+            Func<string, string[]> felder = anfang => zeilen.First(z => z.StartsWith(anfang)).Split(';').Skip(1).Where(f => f != "").ToArray();
+            Assert.Equal(zeilen.First(z => z.StartsWith("Messdatum:")).Split(';').Length, zeilen.First(z => z.StartsWith("Wirkfunktion[0]:")).Split(';').Length);
+            // 120 samples of 1 s, 100 of 0.25 s, 60 of 1 s, each plus one
+            Assert.Equal(new[] { "121", "26", "61" }, felder("Messdauer [s]:"));
+        }
+
+        [Fact]
+        public void JederAbrufOhneMessungenMeldetDasEinmal()
+        {
+            Starte(daten => daten.Substring(0, daten.IndexOf("[messung]")));
+            Hilfe.Warte(() => Meldungen("Keine Messungen") == 1);
+
+            Hilfe.Rufe(Hilfe.Feld<Button>(gui, "btnVerbinden"), "OnClick", EventArgs.Empty);
+            Hilfe.Warte(() => Meldungen("Keine Messungen") == 2);
+            Hilfe.Pause(1500);
+
+            Assert.Equal(2, Meldungen("Keine Messungen"));
+        }
+
+        [Fact]
+        public void GeraetOhneHeaderHaeltDenStartNichtAuf()
+        {
+            bool festgehalten = false;
+            using (new FremderPort("COM3", b => b == 1 ? new byte[] { 1, 2, 3, 4 } : null))
+            {
+                gui = new GUI();
+                // Should the header loop not end by itself, a serial number is handed in to end it.
+                using (new System.Threading.Timer(_ =>
+                {
+                    if (Hilfe.Feld<string>(gui, "uvpad_Serienummer") != "???") return;
+                    festgehalten = true;
+                    Hilfe.Setze(gui, "uvpad_Serienummer", "A7K2");
+                }, null, 30000, System.Threading.Timeout.Infinite))
+                    gui.Show();
+                Assert.False(festgehalten);
+                Assert.Equal(1, Meldungen("nicht verbunden"));
+            }
         }
     }
 }

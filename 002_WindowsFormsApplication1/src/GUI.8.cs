@@ -307,7 +307,7 @@ namespace WindowsFormsApplication1
 	            {
 	                maximaleAnzahlMessungen = 50;
 	                // The header is requested until a serial number arrives, at most 20 times; a
-	                // device that never sends it then runs into the download's timeout.
+	                // device that never sends it counts as not connected.
 	                int headerVersuche = 0;
 	                do
 	                {
@@ -318,6 +318,16 @@ namespace WindowsFormsApplication1
 	                    header = false;
 	                }
 	                while (uvpad_Serienummer == "???" && ++headerVersuche < 20);
+	                if (uvpad_Serienummer == "???")
+	                {
+	                    find_UV_PAD_flag = false;
+	                    UV_Pad_found = false;
+	                    updateStatusFußZeile(6);
+	                    benutzerMeldungAusgeben(7);
+	                    btnVerbinden.Enabled = true;
+	                    this.Cursor = Cursors.Default;
+	                    return;
+	                }
 	                
 	                btnInfo.Enabled = true;
 	                
