@@ -39,12 +39,13 @@ namespace WindowsFormsApplication1
 
                 if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
+                    StreamWriter data_for_export = null;
                     try
                     {
                         if ((myStreamm = File.OpenWrite(saveFileDialog1.FileName)) != null)
                         {
                             myStreamm.Close();
-                            StreamWriter data_for_export = new StreamWriter(saveFileDialog1.FileName);
+                            data_for_export = new StreamWriter(saveFileDialog1.FileName);
                             int[] id_export_messung = new int[50];
                             int zz = 0;
                             for (int qwq = 0; qwq < maximaleAnzahlMessungen; qwq++)
@@ -996,6 +997,10 @@ namespace WindowsFormsApplication1
                     catch (System.IO.IOException)
                     {
                         benutzerMeldungAusgeben(4);
+                    }
+                    finally
+                    {
+                        if (data_for_export != null) data_for_export.Close();
                     }
                 }
                 this.Cursor = Cursors.Default;

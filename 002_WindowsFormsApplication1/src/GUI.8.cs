@@ -155,6 +155,7 @@ namespace WindowsFormsApplication1
 	
 	            if (openFileDialog1.ShowDialog() == DialogResult.OK)
 	            {
+	                StreamWriter sw = null;
 	                try
 	                {
 	                    // Opening the file and closing it straight away creates it before the
@@ -162,7 +163,7 @@ namespace WindowsFormsApplication1
 	                    myStream = File.OpenWrite(openFileDialog1.FileName);
 	            		myStream.Close();
 	
-	                    StreamWriter sw = new StreamWriter(openFileDialog1.FileName);
+	                    sw = new StreamWriter(openFileDialog1.FileName);
 	                    foreach (string f2 in copie_wholeString_Header) sw.WriteLine(f2);
 	                    foreach (string f3 in copie_wholeString_Messdaten) sw.WriteLine(f3);
 	
@@ -173,6 +174,10 @@ namespace WindowsFormsApplication1
 	                catch (IOException)
 	                {
 	                    benutzerMeldungAusgeben(4);
+	                }
+	                finally
+	                {
+	                    if (sw != null) sw.Close();
 	                }
 	            }
 	            
