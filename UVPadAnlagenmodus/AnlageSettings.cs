@@ -100,7 +100,7 @@ namespace UVPadAnlagenmodus
         public string Fehler10 { get { return T("Eine geänderte Anlage enthält Fehler und wird nicht gespeichert.", "A changed setup holds errors and is not saved."); } }
 
         public string Meldung1 { get { return T("Lese Anlage ", "Reading setup "); } }
-        public string Mesldung2 { get { return T("Alle Anlagen gelesen.", "All setups read."); } }
+        public string Meldung2 { get { return T("Alle Anlagen gelesen.", "All setups read."); } }
         public string Meldung3 { get { return T("Suche Gerät...\nEin Klick bricht die Suche ab.", "Searching for the device...\nA click cancels the search."); } }
         public string Meldung4 { get { return T("Verbindung getrennt.", "Disconnected."); } }
         public string Meldung11 { get { return T("Schreibe Anlage ", "Writing setup "); } }

@@ -9,10 +9,10 @@ namespace UVPadAnlagenmodus
     public class DeviceInfo : Form
     {
         public string Software = "";
-        public string DiviseName = "";
+        public string DeviceName = "";
         public string SN = "";
         public DateTime Kalibdate;
-        public string DeviseVersion = "";
+        public string DeviceVersion = "";
         public string[] WirkFunktion = new string[0];
 
         private Label l_Info;
@@ -34,10 +34,10 @@ namespace UVPadAnlagenmodus
         {
             this.Text = english ? "Device information" : "Geräteinformationen";
             l_Info.Text = (english ? "Software version: " : "Softwareversion: ") + Software + Environment.NewLine
-                + (english ? "Device: " : "Gerät: ") + DiviseName + Environment.NewLine
+                + (english ? "Device: " : "Gerät: ") + DeviceName + Environment.NewLine
                 + (english ? "Serial number: " : "Seriennummer: ") + SN + Environment.NewLine
                 + (english ? "Calibration date: " : "Kalibrierdatum: ") + Kalibdate.ToString(english ? "MM/dd/yyyy" : "dd.MM.yyyy") + Environment.NewLine
-                + (english ? "Firmware version: " : "Firmwareversion: ") + DeviseVersion + Environment.NewLine
+                + (english ? "Firmware version: " : "Firmwareversion: ") + DeviceVersion + Environment.NewLine
                 + (english ? "Action functions: " : "Wirkfunktionen: ") + string.Join(", ", WirkFunktion);
         }
 

@@ -22,7 +22,7 @@ namespace UVPadAnlagenmodus
         private DeviceInfo _DeviceInfo = new DeviceInfo();
         
 
-        private bool dataResive = false;
+        private bool dataReceive = false;
         private bool comConnect = false;
         private bool resizeDGV = false;
         private int comports = 0;
@@ -59,12 +59,12 @@ namespace UVPadAnlagenmodus
                 dGV_Anlagen.Rows.Add();
                 dGV_Anlagen[0, c].Value = c + 1;
             }
-            TabelleSetzeb();
+            TabelleSetzen();
 
             // PerformClick is ignored while the form is not yet visible, so the handler is called.
             if (Properties.Settings.Default.lastLanguage == "en")
             { b_Englisch_Click(b_Englisch, EventArgs.Empty); }
-            setTollTip();
+            setToolTip();
         }
 
       
@@ -79,7 +79,7 @@ namespace UVPadAnlagenmodus
             { disconnect(); }
         }
 
-        private void setTollTip()
+        private void setToolTip()
         {
             dGV_Anlagen.Columns["C_Name"].ToolTipText = _AnlageSettings.Tip0;
             dGV_Anlagen.Columns["C_Empf"].ToolTipText = _AnlageSettings.Tip1;
@@ -93,55 +93,55 @@ namespace UVPadAnlagenmodus
 
         #region Tabelleneinstellungen
 
-        private void TabelleSetzeb()
+        private void TabelleSetzen()
         {
             // English counts as active when its button is disabled, and that picks the text column
             // of the settings arrays.
             if (!b_Englisch.Enabled) { _AnlageSettings.isEnglisch = true; }
             else { _AnlageSettings.isEnglisch = false; }
 
-            string[] DelayArr;
-            DelayArr = _AnlageSettings.TInt;
-            C_Tint.HeaderText = DelayArr[0];
+            string[] Liste;
+            Liste = _AnlageSettings.TInt;
+            C_Tint.HeaderText = Liste[0];
             C_Tint.ToolTipText = C_Tint.HeaderText;
             // Slot 0 of each settings array is the header, and the items start at slot 1.
-            for (int i = 1; i < DelayArr.Length; i++)
+            for (int i = 1; i < Liste.Length; i++)
             {
                 // Tint entries are left-padded to eight characters so they line up in the
                 // drop-down, e.g. "100 ms" gets two spaces.
-                if (DelayArr[i].Length == 5)
-                { C_Tint.Items.Add("   " + DelayArr[i] + ""); }
-                else if (DelayArr[i].Length == 6)
-                { C_Tint.Items.Add("  " + DelayArr[i] + ""); }
-                else if (DelayArr[i].Length == 7)
-                { C_Tint.Items.Add(" " + DelayArr[i] + ""); }
-                else { C_Tint.Items.Add(DelayArr[i] + ""); }
+                if (Liste[i].Length == 5)
+                { C_Tint.Items.Add("   " + Liste[i] + ""); }
+                else if (Liste[i].Length == 6)
+                { C_Tint.Items.Add("  " + Liste[i] + ""); }
+                else if (Liste[i].Length == 7)
+                { C_Tint.Items.Add(" " + Liste[i] + ""); }
+                else { C_Tint.Items.Add(Liste[i] + ""); }
 
             }
             // The header slot is counted too, so the limit is one above the item count.
-            C_Tint.MaxDropDownItems = DelayArr.Length;
+            C_Tint.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Empfindlichkeit;
-            C_Empf.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Empfindlichkeit;
+            C_Empf.HeaderText = Liste[0];
             C_Empf.ToolTipText = C_Empf.HeaderText;
-            for (int i = 1; i < DelayArr.Length; i++)
-            { C_Empf.Items.Add(DelayArr[i]); }
-            C_Empf.MaxDropDownItems = DelayArr.Length;
+            for (int i = 1; i < Liste.Length; i++)
+            { C_Empf.Items.Add(Liste[i]); }
+            C_Empf.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Wirkfunktion;
-            C_WF.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Wirkfunktion;
+            C_WF.HeaderText = Liste[0];
             C_WF.ToolTipText = C_WF.HeaderText;
-            for (int i = 1; i < DelayArr.Length; i++)
-            { C_WF.Items.Add(DelayArr[i]); }
-            C_WF.MaxDropDownItems = DelayArr.Length;
+            for (int i = 1; i < Liste.Length; i++)
+            { C_WF.Items.Add(Liste[i]); }
+            C_WF.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.DelayMax;
-            C_Delay.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.DelayMax;
+            C_Delay.HeaderText = Liste[0];
             C_Delay.ToolTipText = C_Delay.HeaderText;
-            // Delay items run from 0 to DelayArr[1] × DelayArr[2] in steps of DelayArr[2]. For
+            // Delay items run from 0 to Liste[1] × Liste[2] in steps of Liste[2]. For
             // example, 10 and 5 give 0, 5, …, 50 s, eleven items, and item n means n × 5 s. The
             // step must be above zero or the loop never ends.
-            for (int i = 0; i <= Convert.ToInt32(DelayArr[1]) * Convert.ToInt32(DelayArr[2]); i += Convert.ToInt32(DelayArr[2]))
+            for (int i = 0; i <= Convert.ToInt32(Liste[1]) * Convert.ToInt32(Liste[2]); i += Convert.ToInt32(Liste[2]))
             {
                 // Seconds are left-padded to four characters for alignment.
                 if (i < 10)
@@ -153,19 +153,19 @@ namespace UVPadAnlagenmodus
                 else { C_Delay.Items.Add(i.ToString() + " s"); }
             }
 
-            DelayArr = _AnlageSettings.Gain;
-            C_Gain.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Gain;
+            C_Gain.HeaderText = Liste[0];
             C_Gain.ToolTipText = C_Gain.HeaderText;
-            for (int i = 1; i < DelayArr.Length; i++)
-            { C_Gain.Items.Add(DelayArr[i]); }
-            C_Gain.MaxDropDownItems = DelayArr.Length;
+            for (int i = 1; i < Liste.Length; i++)
+            { C_Gain.Items.Add(Liste[i]); }
+            C_Gain.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Messdauer;
-            C_Messd.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Messdauer;
+            C_Messd.HeaderText = Liste[0];
             C_Messd.ToolTipText = C_Messd.HeaderText;
-            for (int i = 1; i < DelayArr.Length; i++)
-            { C_Messd.Items.Add(DelayArr[i]); }
-            C_Messd.MaxDropDownItems = DelayArr.Length;
+            for (int i = 1; i < Liste.Length; i++)
+            { C_Messd.Items.Add(Liste[i]); }
+            C_Messd.MaxDropDownItems = Liste.Length;
 
             C_Name.HeaderText = _AnlageSettings.Name;
             C_Name.ToolTipText = C_Name.HeaderText;
@@ -383,25 +383,25 @@ namespace UVPadAnlagenmodus
         {
             BackgroundWorker worker = sender as BackgroundWorker;
 
-            string[] PCOMP = SerialPort.GetPortNames();
+            string[] comPorts = SerialPort.GetPortNames();
             string lastCom = Properties.Settings.Default.lastCom.ToString();
             //Wenn keine comanschlüße Vorhanden sind wird die Suche ohne Ergebnis beendet
-            if (PCOMP.Length == 0)
+            if (comPorts.Length == 0)
             {
                 // With no ports at all, the search ends as failed.
                 e.Result = false;
                 return;
             } //berechnetr den Wahrscheinlichsten Comanschluss
-            else if (Array.Exists(PCOMP, element => element == lastCom))
+            else if (Array.Exists(comPorts, element => element == lastCom))
             {
                 // The last working port is swapped to the front so it is tried first, e.g. COM1,
                 // COM3, COM5 with COM5 saved becomes COM5, COM3, COM1.
-                string save = PCOMP[0];
-                PCOMP[Array.IndexOf(PCOMP, lastCom)] = save;
-                PCOMP[0] = lastCom;
+                string save = comPorts[0];
+                comPorts[Array.IndexOf(comPorts, lastCom)] = save;
+                comPorts[0] = lastCom;
             }
             //für alle comanschlüsse checken ob sie mit dieser software funktionieren
-            foreach (string s in PCOMP)
+            foreach (string s in comPorts)
             {
                 // Cancellation is only seen between ports; a probe already running goes to its
                 // end.
@@ -434,13 +434,13 @@ namespace UVPadAnlagenmodus
         {
             // Devices whose name contains "UVpad" get the UVpad title and logo; others get their
             // own name in the title.
-            if (_DeviceInfo.DiviseName.Contains("UVpad"))
+            if (_DeviceInfo.DeviceName.Contains("UVpad"))
             {
                 this.Text = "UVpad Config Tool - V " + _DeviceInfo.Software.Remove(_DeviceInfo.Software.Length - 6);
                 pictureBox1.Image = Properties.Resources.logo_45px;
                 return;
             }
-            this.Text = _DeviceInfo.DiviseName + " Config Tool - V " + _DeviceInfo.Software.Remove(_DeviceInfo.Software.Length - 6);
+            this.Text = _DeviceInfo.DeviceName + " Config Tool - V " + _DeviceInfo.Software.Remove(_DeviceInfo.Software.Length - 6);
         }
 
         private void bW_ConnectandTest_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -458,11 +458,11 @@ namespace UVPadAnlagenmodus
                 connectDialog.cB_COMPorts.Visible = false;
                 if (connectDialog.ShowDialog() == DialogResult.OK)
                 {
-                    string[] PCOMP = SerialPort.GetPortNames();
-                    if (PCOMP.Length != 0)
+                    string[] comPorts = SerialPort.GetPortNames();
+                    if (comPorts.Length != 0)
                     {
-                        connectDialog.cB_COMPorts.MaxDropDownItems = PCOMP.Length;
-                        foreach (string s in PCOMP)
+                        connectDialog.cB_COMPorts.MaxDropDownItems = comPorts.Length;
+                        foreach (string s in comPorts)
                         { connectDialog.cB_COMPorts.Items.Add(s); }
 
                         connectDialog.l_NewsText.Text = _AnlageSettings.Meldung32;
@@ -487,13 +487,13 @@ namespace UVPadAnlagenmodus
                 // The button row stays disabled while the six setups are read.
                 tableLayoutPanel1.Enabled = false;
                 tSSL_Comport.Text = mSerialPortControl.PortName;
-                tSSL_SerN.Text = _DeviceInfo.DiviseName + " [" + _DeviceInfo.SN + "]";
+                tSSL_SerN.Text = _DeviceInfo.DeviceName + " [" + _DeviceInfo.SN + "]";
                 tSSL_Comport.Visible = true;
                 tSSL_SerN.Visible = true;
                 foreach (UVPadAnlage A in _UVPadAnlagen)
                 { getHoleAnlage(A); }
                 splitContainer2.Panel2.Enabled = true;
-                set_StatusStripText(_AnlageSettings.Mesldung2, false);
+                set_StatusStripText(_AnlageSettings.Meldung2, false);
                 // The device info is filled before it is handed to the settings object.
                 _DeviceInfo.setInfo(_AnlageSettings.isEnglisch);
                 _AnlageSettings._DeviceInfo = _DeviceInfo;
@@ -557,7 +557,7 @@ namespace UVPadAnlagenmodus
 
         public void disconnect()
         {
-            while (dataResive == true) { }
+            while (dataReceive == true) { }
 
             // Errors while closing are ignored.
             try { mSerialPortControl.Close(); }
@@ -586,10 +586,10 @@ namespace UVPadAnlagenmodus
                     mSerialPortControl.Open();
 
                     //Eventhandler fur das senden und Lesen von Befehlen über die serielle Schnittstelle 
-                    mSerialPortControl.DataReceived -= new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
-                    mSerialPortControl.DataReceived += new SerialDataReceivedEventHandler(mSerialPortLEDControl_DataReceived);
+                    mSerialPortControl.DataReceived -= new SerialDataReceivedEventHandler(mSerialPortControl_DataReceived);
+                    mSerialPortControl.DataReceived += new SerialDataReceivedEventHandler(mSerialPortControl_DataReceived);
                     //prüfen ob die antwort mit 1,2,3,4 beginnt, da dies die angeschlossene Anlage ist
-                    string a = HandelComandeRead(0, 200);
+                    string a = HandleCommandRead(0, 200);
                     // Command 0 goes out as byte 1, since reads add one.
                     byte[] checkString = Encoding.ASCII.GetBytes(a);
                     // The probe answer must start with the bytes 1, 2, 3, 4. Only these four are
@@ -618,7 +618,7 @@ namespace UVPadAnlagenmodus
             { return false; }
         }
         //diese funktion dient zum empfang der seriellen folge von Antworten des Geräts
-        private void mSerialPortLEDControl_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void mSerialPortControl_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int numBytes = 0;
             byte[] inBuffer = new byte[6000];
@@ -637,7 +637,7 @@ namespace UVPadAnlagenmodus
             BufferOffset += passt;
         }
 
-        private string HandelCommandWrite(string command)
+        private string HandleCommandWrite(string command)
         {
             // Text commands end in CR LF and wait a fixed 200 ms for the reply.
             command += "\r\n";
@@ -653,14 +653,14 @@ namespace UVPadAnlagenmodus
 
             mSerialPortControl.Write(command);
             System.Threading.Thread.Sleep(200);
-            while (dataResive == true) { }
+            while (dataReceive == true) { }
             string b = aktuelleAntwort;
             aktuelleAntwort = "";
             BufferOffset = 0;
             return b;
         }
 
-        private string HandelCommandWrite(int command, int timeOut)
+        private string HandleCommandWrite(int command, int timeOut)
         {
             BufferOffset = 0;
             aktuelleAntwort = "";
@@ -685,7 +685,7 @@ namespace UVPadAnlagenmodus
             return b;
         }
 
-        private string HandelComandeRead(int command, int timeOut)
+        private string HandleCommandRead(int command, int timeOut)
         {
             aktuelleAntwort = "";
             BufferOffset = 0;
@@ -792,7 +792,7 @@ namespace UVPadAnlagenmodus
         {
             set_StatusStripText(_AnlageSettings.Meldung1 + A.AnlagenIndex.ToString() + "...");
             // This selects the setup on the device, and every following read refers to it.
-            antw = HandelCommandWrite(A.com_Index, 200);
+            antw = HandleCommandWrite(A.com_Index, 200);
             if (antw.Contains("ERROR")) { return; }
 
             // Set before the reads so the name check and getByteAnswer compare against this setup.
@@ -800,7 +800,7 @@ namespace UVPadAnlagenmodus
             try
             {
                 antw = "";
-                antw = HandelComandeRead(A.com_Name, 200);
+                antw = HandleCommandRead(A.com_Name, 200);
 
                 // Name answers are split on colon, CR and LF; part 1 is the name.
                 substring = antw.Split(splitChar);
@@ -810,7 +810,7 @@ namespace UVPadAnlagenmodus
                 dGV_Anlagen[1, A.AnlagenIndex - 1].Value = A.Name;
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Empfindlichkeit, 50);
+                antw = HandleCommandRead(A.com_Empfindlichkeit, 50);
                 // Sensitivity, action function and measuring duration are 1-based and index the
                 // settings arrays directly, whose slot 0 is the header. Tint and delay are 0-based
                 // item indexes.
@@ -819,31 +819,31 @@ namespace UVPadAnlagenmodus
                 else { dGV_Anlagen[2, A.AnlagenIndex - 1].Value = _AnlageSettings.Empfindlichkeit[A.Empfindlichkeit]; }
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Tint, 50);
+                antw = HandleCommandRead(A.com_Tint, 50);
                 A.Tint = getByteAnswer(antw);
                 if (A.Tint < 0 || A.Tint >= C_Tint.Items.Count) { dGV_Anlagen[3, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[3, A.AnlagenIndex - 1].Value = C_Tint.Items[A.Tint]; }
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Wirkfunktion, 50);
+                antw = HandleCommandRead(A.com_Wirkfunktion, 50);
                 A.Wirkfunktion = getByteAnswer(antw);
                 if (A.Wirkfunktion < 1 || A.Wirkfunktion > C_WF.Items.Count) { dGV_Anlagen[4, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[4, A.AnlagenIndex - 1].Value = _AnlageSettings.Wirkfunktion[A.Wirkfunktion]; }
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Delay, 50);
+                antw = HandleCommandRead(A.com_Delay, 50);
                 A.Delay = getByteAnswer(antw);
                 if (A.Delay < 0 || A.Delay >= C_Delay.Items.Count) { dGV_Anlagen[5, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[5, A.AnlagenIndex - 1].Value = C_Delay.Items[A.Delay]; }
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Messdauer, 50);
+                antw = HandleCommandRead(A.com_Messdauer, 50);
                 A.Messdauer = getByteAnswer(antw);
                 if (A.Messdauer < 1 || A.Messdauer > C_Messd.Items.Count) { dGV_Anlagen[6, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[6, A.AnlagenIndex - 1].Value = _AnlageSettings.Messdauer[A.Messdauer]; }
 
                 antw = "";
-                antw = HandelComandeRead(A.com_Gain, 50);
+                antw = HandleCommandRead(A.com_Gain, 50);
                 A.Gain = getByteAnswer(antw);
                 if (A.Gain < 0 || A.Gain >= C_Gain.Items.Count) { dGV_Anlagen[7, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else
@@ -883,30 +883,30 @@ namespace UVPadAnlagenmodus
 
         private bool getUVPadInfo()
         {
-            int IntCom = 0;
+            int anzahlWF = 0;
             try
             {
                 ///antwort in substrings zerlegen 
                 antw = "";
-                antw = HandelComandeRead(10, 800);
+                antw = HandleCommandRead(10, 800);
                 // The info answer is read as 22 fixed-width fields, 269 characters in all: serial
                 // number 4, then 1, 1, 2, 1, 4, 4, 2, 10, name 20, version 20, 10, and ten action
                 // function slots of 19 each. A shorter answer makes Substring throw, and the catch
                 // returns false.
-                int[] SSizen = { 4, 1, 1, 2, 1, 4, 4, 2, 10, 20, 20, 10, 19, 19, 19, 19, 19, 19, 19, 19, 19, 19 };
+                int[] feldBreiten = { 4, 1, 1, 2, 1, 4, 4, 2, 10, 20, 20, 10, 19, 19, 19, 19, 19, 19, 19, 19, 19, 19 };
                 substring = new string[22];
                 int a = 0;
                 for (int i = 0; i < 22; i++)
                 {
-                    substring[i] = antw.Substring(a, SSizen[i]);
-                    a += SSizen[i];
+                    substring[i] = antw.Substring(a, feldBreiten[i]);
+                    a += feldBreiten[i];
                     // Blank action function slots start with a space, so only filled slots are
                     // counted here.
-                    if (substring[i].First() != ' ') { IntCom += 1; }
+                    if (substring[i].First() != ' ') { anzahlWF += 1; }
                 }
                 // Subtracting 12 assumes the twelve leading fields are all non-blank. What remains
                 // is the number of filled action function slots, e.g. 15 non-blank fields give 3.
-                IntCom -= 12;
+                anzahlWF -= 12;
 
                 ///prüfen ob der UVPad die neuste version hat. falls nicht meldung ausgeben
                 long softwarev = Convert.ToInt64(substring[10].Replace('.', '0'));
@@ -917,26 +917,26 @@ namespace UVPadAnlagenmodus
                 }
 
                 //substrings in deilnfo übergeben
-                _DeviceInfo.DiviseName = substring[9].Remove(substring[9].IndexOf(' '));
+                _DeviceInfo.DeviceName = substring[9].Remove(substring[9].IndexOf(' '));
                 // The calibration date comes from the raw bytes of the same answer, which the
                 // receive handler left in aktuelleAntwortB. Byte 4 is the day, byte 5 the month,
                 // and the year is a little-endian pair at bytes 6 and 7. These sit exactly on the
                 // 1-, 1- and 2-character fields after the serial number.
                 _DeviceInfo.Kalibdate = new DateTime(aktuelleAntwortB[7] * (int)(Math.Pow(2, 8)) + aktuelleAntwortB[6],
                                                 (int)aktuelleAntwortB[5], (int)aktuelleAntwortB[4]);
-                _DeviceInfo.DeviseVersion = substring[10].Remove(substring[10].IndexOf(' '));
+                _DeviceInfo.DeviceVersion = substring[10].Remove(substring[10].IndexOf(' '));
                 _DeviceInfo.SN = substring[0];
-                // Only the first IntCom slots from field 12 onward are taken as action function
+                // Only the first anzahlWF slots from field 12 onward are taken as action function
                 // names.
-                _DeviceInfo.WirkFunktion = new string[IntCom];
+                _DeviceInfo.WirkFunktion = new string[anzahlWF];
                 //liste der wirkfunktionen anpassen falls es eine gibt
                 C_WF.Items.Clear();
-                for (int i = 0; i < IntCom; i++)
+                for (int i = 0; i < anzahlWF; i++)
                 {
                     _DeviceInfo.WirkFunktion[i] = substring[12 + i].Remove(substring[12 + i].IndexOf(' '));
                     C_WF.Items.Add(_DeviceInfo.WirkFunktion[i]);
                 }
-                C_WF.MaxDropDownItems = IntCom;
+                C_WF.MaxDropDownItems = anzahlWF;
                 _AnlageSettings.Wirkfunktion = _DeviceInfo.WirkFunktion;
                 if (_AnlageSettings.isEnglisch)
                 {
@@ -956,7 +956,7 @@ namespace UVPadAnlagenmodus
             panel2.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
             // This is the wait in milliseconds after each single-byte command.
-            int waitime = 100;
+            int waitTime = 100;
 
             foreach (UVPadAnlage A in _UVPadAnlagen)
             {
@@ -980,13 +980,13 @@ namespace UVPadAnlagenmodus
                     set_StatusStripText(_AnlageSettings.Meldung11 + A.AnlagenIndex.ToString() + "...");
 
                     //index senden falls das nicht klappt mit fehlermedung abbrechen 
-                    if (HandelCommandWrite(A.com_Index, waitime).Contains("ERROR!"))
+                    if (HandleCommandWrite(A.com_Index, waitTime).Contains("ERROR!"))
                     {
                         set_StatusStripText(_AnlageSettings.Fehler8, true);
                     }
                     else
                     {
-                        if (HandelCommandWrite(A.com_Name, waitime).Contains("ERROR!"))
+                        if (HandleCommandWrite(A.com_Name, waitTime).Contains("ERROR!"))
                         {
                             set_StatusStripText(_AnlageSettings.Fehler8, true);
                         }
@@ -1000,7 +1000,7 @@ namespace UVPadAnlagenmodus
                                 A.Name += (char)0;
                             }
                             //der name wird direkt hinter den index gesendet
-                            if (HandelCommandWrite(A.Name).Contains("ERROR!"))
+                            if (HandleCommandWrite(A.Name).Contains("ERROR!"))
                             { set_StatusStripText(_AnlageSettings.Fehler8, true); }
                         }
                         System.Threading.Thread.Sleep(200);
@@ -1013,9 +1013,9 @@ namespace UVPadAnlagenmodus
                         // A value is sent only if its command code went through.
                         for (int i = 0; i < 12; i += 2)
                         {
-                            if (HandelCommandWrite(com[i], waitime).Contains("ERROR!"))
+                            if (HandleCommandWrite(com[i], waitTime).Contains("ERROR!"))
                             { set_StatusStripText(_AnlageSettings.Fehler8, true); }
-                            else if (HandelCommandWrite(com[i + 1], waitime).Contains("ERROR!"))
+                            else if (HandleCommandWrite(com[i + 1], waitTime).Contains("ERROR!"))
                             { set_StatusStripText(_AnlageSettings.Fehler8, true); }
                         }
                         // The setup is read back so the grid shows what the device now holds.
@@ -1092,47 +1092,47 @@ namespace UVPadAnlagenmodus
             }
 
             //Tabelle belegen
-            string[] DelayArr;
-            DelayArr = _AnlageSettings.TInt;
-            C_Tint.HeaderText = DelayArr[0];
+            string[] Liste;
+            Liste = _AnlageSettings.TInt;
+            C_Tint.HeaderText = Liste[0];
             C_Tint.ToolTipText = C_Tint.HeaderText;
             // Items are replaced in place, so the new list may not have more entries than the old
             // one. Delay items are plain numbers and stay as they are.
-            for (int i = 0; i < (DelayArr.Length - 1); i++)
-            { C_Tint.Items[i] = DelayArr[i + 1]; }
-            C_Tint.MaxDropDownItems = DelayArr.Length;
+            for (int i = 0; i < (Liste.Length - 1); i++)
+            { C_Tint.Items[i] = Liste[i + 1]; }
+            C_Tint.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Empfindlichkeit;
-            C_Empf.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Empfindlichkeit;
+            C_Empf.HeaderText = Liste[0];
             C_Empf.ToolTipText = C_Empf.HeaderText;
-            for (int i = 0; i < (DelayArr.Length - 1); i++)
-            { C_Empf.Items[i] = DelayArr[i + 1]; }
-            C_Empf.MaxDropDownItems = DelayArr.Length;
+            for (int i = 0; i < (Liste.Length - 1); i++)
+            { C_Empf.Items[i] = Liste[i + 1]; }
+            C_Empf.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Wirkfunktion;
-            C_WF.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Wirkfunktion;
+            C_WF.HeaderText = Liste[0];
             C_WF.ToolTipText = C_WF.HeaderText;
-            for (int i = 0; i < (DelayArr.Length - 1); i++)
-            { C_WF.Items[i] = DelayArr[i + 1]; }
-            C_WF.MaxDropDownItems = DelayArr.Length;
+            for (int i = 0; i < (Liste.Length - 1); i++)
+            { C_WF.Items[i] = Liste[i + 1]; }
+            C_WF.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.DelayMax;
-            C_Delay.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.DelayMax;
+            C_Delay.HeaderText = Liste[0];
             C_Delay.ToolTipText = C_Delay.HeaderText;
 
-            DelayArr = _AnlageSettings.Gain;
-            C_Gain.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Gain;
+            C_Gain.HeaderText = Liste[0];
             C_Gain.ToolTipText = C_Gain.HeaderText;
-            for (int i = 0; i < (DelayArr.Length - 1); i++)
-            { C_Gain.Items[i] = DelayArr[i + 1]; }
-            C_Gain.MaxDropDownItems = DelayArr.Length;
+            for (int i = 0; i < (Liste.Length - 1); i++)
+            { C_Gain.Items[i] = Liste[i + 1]; }
+            C_Gain.MaxDropDownItems = Liste.Length;
 
-            DelayArr = _AnlageSettings.Messdauer;
-            C_Messd.HeaderText = DelayArr[0];
+            Liste = _AnlageSettings.Messdauer;
+            C_Messd.HeaderText = Liste[0];
             C_Messd.ToolTipText = C_Messd.HeaderText;
-            for (int i = 0; i < (DelayArr.Length - 1); i++)
-            { C_Messd.Items[i] = DelayArr[i + 1]; }
-            C_Messd.MaxDropDownItems = DelayArr.Length;
+            for (int i = 0; i < (Liste.Length - 1); i++)
+            { C_Messd.Items[i] = Liste[i + 1]; }
+            C_Messd.MaxDropDownItems = Liste.Length;
 
             C_Name.HeaderText = _AnlageSettings.Name;
             C_Name.ToolTipText = C_Name.HeaderText;
@@ -1155,7 +1155,7 @@ namespace UVPadAnlagenmodus
                     if (A.Gain >= 0 && A.Gain < C_Gain.Items.Count) { dGV_Anlagen[7, i].Value = _AnlageSettings.Gain[A.Gain + 1]; }
                 }
             }
-            setTollTip();
+            setToolTip();
         }
 
         private void changeLText(Control c)
