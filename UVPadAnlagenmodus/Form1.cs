@@ -25,7 +25,6 @@ namespace UVPadAnlagenmodus
         private bool dataReceive = false;
         private bool comConnect = false;
         private bool resizeDGV = false;
-        private int comports = 0;
         private string aktuelleAntwort = "";
         private string antw = "";
         /// <summary>
@@ -48,12 +47,12 @@ namespace UVPadAnlagenmodus
         private void Form1_Load(object sender, EventArgs e)
         {
             aktAnlage = 1;
-            _DeviceInfo.Software = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+            _DeviceInfo.Software = Assembly.GetExecutingAssembly().GetName().Version.ToString();
             this.Text = "Config Tool - V " + _DeviceInfo.Software.Remove(_DeviceInfo.Software.Length - 6);
 
             // There are six rows. Setup numbers are 1-based, and the row is always the number
             // minus 1.
-            for (int c = 0; c < 6; c++)
+            for (int c = 0; c < _UVPadAnlagen.Length; c++)
             {
                 _UVPadAnlagen[c] = new UVPadAnlage(c + 1);
                 dGV_Anlagen.Rows.Add();
@@ -100,8 +99,7 @@ namespace UVPadAnlagenmodus
             if (!b_Englisch.Enabled) { _AnlageSettings.isEnglisch = true; }
             else { _AnlageSettings.isEnglisch = false; }
 
-            string[] Liste;
-            Liste = _AnlageSettings.TInt;
+            string[] Liste = _AnlageSettings.TInt;
             C_Tint.HeaderText = Liste[0];
             C_Tint.ToolTipText = C_Tint.HeaderText;
             // Slot 0 of each settings array is the header, and the items start at slot 1.
@@ -176,27 +174,23 @@ namespace UVPadAnlagenmodus
 
         private void changeTabSize()
         {
-            int rowHeight = 0;
             if (this.Visible)
             {
-                int maxheight = 0;
                 // The grid height, less 2%, is shared among the rows plus one slot for the header,
                 // clamped to 30–60 px. For example, 312 px gives (312 − 6) / 7 = 43 px per row and
                 // a 49 px header.
-                maxheight = (dGV_Anlagen.Size.Height - (int)((double)dGV_Anlagen.Size.Height * 0.02)) / (dGV_Anlagen.Rows.Count + 1);
+                int maxheight = (dGV_Anlagen.Size.Height - (int)(dGV_Anlagen.Size.Height * 0.02)) / (dGV_Anlagen.Rows.Count + 1);
                 if (maxheight < 30) { maxheight = 30; }
                 if (maxheight > 60) { maxheight = 60; }
 
                 dGV_Anlagen.RowTemplate.Resizable = DataGridViewTriState.True;
-                rowHeight = 0;
                 foreach (DataGridViewRow r in dGV_Anlagen.Rows)
                 {
 
                     r.MinimumHeight = maxheight;
                     r.Height = maxheight;
-                    rowHeight++;
                 }
-                dGV_Anlagen.ColumnHeadersHeight = maxheight + (int)((double)dGV_Anlagen.Size.Height * 0.02);
+                dGV_Anlagen.ColumnHeadersHeight = maxheight + (int)(dGV_Anlagen.Size.Height * 0.02);
 
                 // This makes the next Paint re-measure the headers and drop-downs once.
                 resizeDGV = true;
@@ -207,8 +201,7 @@ namespace UVPadAnlagenmodus
         {
             if (resizeDGV)
             {
-                SizeF sizef = new SizeF();
-                sizef = e.Graphics.MeasureString(_AnlageSettings.Anlage, dGV_Anlagen.Font);
+                SizeF sizef = e.Graphics.MeasureString(_AnlageSettings.Anlage, dGV_Anlagen.Font);
                 // If the index header fits, headers may wrap and each column gets its long or
                 // short name. If not, wrapping is turned off and the long names are used as they
                 // are.
@@ -325,11 +318,6 @@ namespace UVPadAnlagenmodus
 
         #region Serielle Projektanlagen und Kommunikation
 
-        private void __no_OP()
-        {
-
-        }
-
         private void b_Connect_Click(object sender, EventArgs e)
         {
 
@@ -427,7 +415,6 @@ namespace UVPadAnlagenmodus
             }
 
             e.Result = false;
-            return;
         }
 
         private void bW_ConnectandTest_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -620,10 +607,8 @@ namespace UVPadAnlagenmodus
         //diese funktion dient zum empfang der seriellen folge von Antworten des Geräts
         private void mSerialPortControl_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            int numBytes = 0;
-            byte[] inBuffer = new byte[6000];
-            numBytes = mSerialPortControl.BytesToRead;
-            inBuffer = new byte[numBytes];
+            int numBytes = mSerialPortControl.BytesToRead;
+            byte[] inBuffer = new byte[numBytes];
 
             int nrOfBytesRead = mSerialPortControl.Read(inBuffer, 0, numBytes);
 
@@ -631,7 +616,7 @@ namespace UVPadAnlagenmodus
             // the raw bytes into aktuelleAntwortB at BufferOffset, so both hold everything that
             // arrives during a command's wait. The byte buffer holds 500 bytes; what comes beyond
             // them is kept only in the text.
-            aktuelleAntwort += System.Text.Encoding.ASCII.GetString(inBuffer, 0, nrOfBytesRead);
+            aktuelleAntwort += Encoding.ASCII.GetString(inBuffer, 0, nrOfBytesRead);
             int passt = Math.Min(nrOfBytesRead, aktuelleAntwortB.Length - BufferOffset);
             Array.ConstrainedCopy(inBuffer, 0, aktuelleAntwortB, BufferOffset, passt);
             BufferOffset += passt;
@@ -662,7 +647,6 @@ namespace UVPadAnlagenmodus
 
         private string HandleCommandWrite(int command, int timeOut)
         {
-            BufferOffset = 0;
             aktuelleAntwort = "";
             BufferOffset = 0;
 
@@ -782,7 +766,7 @@ namespace UVPadAnlagenmodus
 
                 // The value is the raw code of the first character after the colon, not a digit,
                 // e.g. a byte 2 yields 2. A missing colon or an empty value yields -1.
-                return Convert.ToInt32(Encoding.ASCII.GetBytes(substring[1])[0]);
+                return Encoding.ASCII.GetBytes(substring[1])[0];
             }
             catch
             { return -1; }
@@ -799,7 +783,6 @@ namespace UVPadAnlagenmodus
             aktAnlage = A.AnlagenIndex;
             try
             {
-                antw = "";
                 antw = HandleCommandRead(A.com_Name, 200);
 
                 // Name answers are split on colon, CR and LF; part 1 is the name.
@@ -809,7 +792,6 @@ namespace UVPadAnlagenmodus
                 A.Name = substring[1];
                 dGV_Anlagen[1, A.AnlagenIndex - 1].Value = A.Name;
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Empfindlichkeit, 50);
                 // Sensitivity, action function and measuring duration are 1-based and index the
                 // settings arrays directly, whose slot 0 is the header. Tint and delay are 0-based
@@ -818,31 +800,26 @@ namespace UVPadAnlagenmodus
                 if (A.Empfindlichkeit < 1 || A.Empfindlichkeit > C_Empf.Items.Count) { dGV_Anlagen[2, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[2, A.AnlagenIndex - 1].Value = _AnlageSettings.Empfindlichkeit[A.Empfindlichkeit]; }
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Tint, 50);
                 A.Tint = getByteAnswer(antw);
                 if (A.Tint < 0 || A.Tint >= C_Tint.Items.Count) { dGV_Anlagen[3, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[3, A.AnlagenIndex - 1].Value = C_Tint.Items[A.Tint]; }
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Wirkfunktion, 50);
                 A.Wirkfunktion = getByteAnswer(antw);
                 if (A.Wirkfunktion < 1 || A.Wirkfunktion > C_WF.Items.Count) { dGV_Anlagen[4, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[4, A.AnlagenIndex - 1].Value = _AnlageSettings.Wirkfunktion[A.Wirkfunktion]; }
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Delay, 50);
                 A.Delay = getByteAnswer(antw);
                 if (A.Delay < 0 || A.Delay >= C_Delay.Items.Count) { dGV_Anlagen[5, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[5, A.AnlagenIndex - 1].Value = C_Delay.Items[A.Delay]; }
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Messdauer, 50);
                 A.Messdauer = getByteAnswer(antw);
                 if (A.Messdauer < 1 || A.Messdauer > C_Messd.Items.Count) { dGV_Anlagen[6, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
                 else { dGV_Anlagen[6, A.AnlagenIndex - 1].Value = _AnlageSettings.Messdauer[A.Messdauer]; }
 
-                antw = "";
                 antw = HandleCommandRead(A.com_Gain, 50);
                 A.Gain = getByteAnswer(antw);
                 if (A.Gain < 0 || A.Gain >= C_Gain.Items.Count) { dGV_Anlagen[7, A.AnlagenIndex - 1].ErrorText = _AnlageSettings.Fehler9; }
@@ -886,17 +863,16 @@ namespace UVPadAnlagenmodus
             int anzahlWF = 0;
             try
             {
-                ///antwort in substrings zerlegen 
-                antw = "";
+                //antwort in substrings zerlegen 
                 antw = HandleCommandRead(10, 800);
                 // The info answer is read as 22 fixed-width fields, 269 characters in all: serial
                 // number 4, then 1, 1, 2, 1, 4, 4, 2, 10, name 20, version 20, 10, and ten action
                 // function slots of 19 each. A shorter answer makes Substring throw, and the catch
                 // returns false.
                 int[] feldBreiten = { 4, 1, 1, 2, 1, 4, 4, 2, 10, 20, 20, 10, 19, 19, 19, 19, 19, 19, 19, 19, 19, 19 };
-                substring = new string[22];
+                substring = new string[feldBreiten.Length];
                 int a = 0;
-                for (int i = 0; i < 22; i++)
+                for (int i = 0; i < feldBreiten.Length; i++)
                 {
                     substring[i] = antw.Substring(a, feldBreiten[i]);
                     a += feldBreiten[i];
@@ -908,7 +884,7 @@ namespace UVPadAnlagenmodus
                 // is the number of filled action function slots, e.g. 15 non-blank fields give 3.
                 anzahlWF -= 12;
 
-                ///prüfen ob der UVPad die neuste version hat. falls nicht meldung ausgeben
+                //prüfen ob der UVPad die neuste version hat. falls nicht meldung ausgeben
                 long softwarev = Convert.ToInt64(substring[10].Replace('.', '0'));
                 if (Properties.Settings.Default.latestFirmwareVersin > softwarev)
                 {
@@ -922,8 +898,8 @@ namespace UVPadAnlagenmodus
                 // receive handler left in aktuelleAntwortB. Byte 4 is the day, byte 5 the month,
                 // and the year is a little-endian pair at bytes 6 and 7. These sit exactly on the
                 // 1-, 1- and 2-character fields after the serial number.
-                _DeviceInfo.Kalibdate = new DateTime(aktuelleAntwortB[7] * (int)(Math.Pow(2, 8)) + aktuelleAntwortB[6],
-                                                (int)aktuelleAntwortB[5], (int)aktuelleAntwortB[4]);
+                _DeviceInfo.Kalibdate = new DateTime(aktuelleAntwortB[7] * 256 + aktuelleAntwortB[6],
+                                                aktuelleAntwortB[5], aktuelleAntwortB[4]);
                 _DeviceInfo.DeviceVersion = substring[10].Remove(substring[10].IndexOf(' '));
                 _DeviceInfo.SN = substring[0];
                 // Only the first anzahlWF slots from field 12 onward are taken as action function
@@ -1011,7 +987,7 @@ namespace UVPadAnlagenmodus
                                        A.com_Delay, A.Delay, A.com_Messdauer, A.Messdauer , A.com_Gain , A.Gain};
 
                         // A value is sent only if its command code went through.
-                        for (int i = 0; i < 12; i += 2)
+                        for (int i = 0; i < com.Length; i += 2)
                         {
                             if (HandleCommandWrite(com[i], waitTime).Contains("ERROR!"))
                             { set_StatusStripText(_AnlageSettings.Fehler8, true); }
@@ -1092,8 +1068,7 @@ namespace UVPadAnlagenmodus
             }
 
             //Tabelle belegen
-            string[] Liste;
-            Liste = _AnlageSettings.TInt;
+            string[] Liste = _AnlageSettings.TInt;
             C_Tint.HeaderText = Liste[0];
             C_Tint.ToolTipText = C_Tint.HeaderText;
             // Items are replaced in place, so the new list may not have more entries than the old
@@ -1160,10 +1135,8 @@ namespace UVPadAnlagenmodus
 
         private void changeLText(Control c)
         {
-            string name = c.Name;
             foreach (Control ctrl in c.Controls)
             {
-                string x = ctrl.Name;
                 // Only Button and Label texts are swapped; other controls are searched
                 // recursively.
                 if (ctrl.GetType() == typeof(Button) || ctrl.GetType() == typeof(Label) || ctrl.GetType() == typeof(ToolStripStatusLabel))
@@ -1211,7 +1184,6 @@ namespace UVPadAnlagenmodus
             // Gain and Tint are editable only in rows whose sensitivity is the fourth choice (slot
             // 4 behind the header).
             string empf = _AnlageSettings.Empfindlichkeit[4];
-            Font font = dGV_Anlagen.DefaultCellStyle.Font;
             for (int i = 0; i < dGV_Anlagen.RowCount; i++)
             {
                 if (Convert.ToString(dGV_Anlagen["C_Empf", i].Value) != empf)
