@@ -13,7 +13,7 @@ namespace WindowsFormsApplication1
     
     public partial class GUI : Form
     {
-		private void gui_elemente_zuruecksetzten()
+		private void gui_elemente_zuruecksetzen()
         {
         	tabControl1.SelectedTab = tabPage1;
             
@@ -108,7 +108,7 @@ namespace WindowsFormsApplication1
 
 	            if (loeschenErfolgreich == true)
 	            {
-	            	gui_elemente_zuruecksetzten();
+	            	gui_elemente_zuruecksetzen();
 	               	btnInfo.Enabled = true;
 
 		            // After a clear, the stored count is zero, so later loops over
@@ -164,8 +164,8 @@ namespace WindowsFormsApplication1
 	            		myStream.Close();
 	
 	                    sw = new StreamWriter(openFileDialog1.FileName);
-	                    foreach (string f2 in copie_wholeString_Header) sw.WriteLine(f2);
-	                    foreach (string f3 in copie_wholeString_Messdaten) sw.WriteLine(f3);
+	                    foreach (string zeile in kopie_wholeString_Header) sw.WriteLine(zeile);
+	                    foreach (string zeile in kopie_wholeString_Messdaten) sw.WriteLine(zeile);
 	
 	
 	                    sw.Flush();

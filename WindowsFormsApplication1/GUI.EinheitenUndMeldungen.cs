@@ -234,7 +234,7 @@ namespace WindowsFormsApplication1
         {            
             // The id is kept even if it matches no branch below, and the text then stays as it
             // was.
-            letzerStatusBalkenBefehl = id_Status;
+            letzterStatusBalkenBefehl = id_Status;
 
             if (id_Status == 1)
             {
@@ -507,9 +507,9 @@ namespace WindowsFormsApplication1
 
         #endregion
 
-        #region alleSprktralbereicheUndGesamtInChart2anzeigen
+        #region alleSpektralbereicheUndGesamtInChart2anzeigen
         // Diese Funktion beginnt bei der ersten Messung mit alle Spektralbereiche und Gesamt_BesSt einzutragen.
-        private void alleSprktralbereicheUndGesamtInChart2anzeigen()
+        private void alleSpektralbereicheUndGesamtInChart2anzeigen()
         {
             // Index 0 is the entry that shows all spectral ranges plus the total.
             comboBox_Spektralbereich.SelectedIndex = 0;

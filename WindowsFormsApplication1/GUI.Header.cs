@@ -34,24 +34,24 @@ namespace WindowsFormsApplication1
             uvpad_kali_bis_en = int.Parse(wholeString[5], System.Globalization.NumberStyles.HexNumber).ToString("00") + "/" + int.Parse(wholeString[4], System.Globalization.NumberStyles.HexNumber).ToString("00") + "/" + (int.Parse(wholeString[7] + wholeString[6], System.Globalization.NumberStyles.HexNumber) + int.Parse(wholeString[8], System.Globalization.NumberStyles.HexNumber)).ToString();
 
             // 5: Kalibrierfaktor System -> Byte 9-10-11-12: Single
-            byte[] asdf = BitConverter.GetBytes(int.Parse(wholeString[9] + wholeString[10] + wholeString[11] + wholeString[12], System.Globalization.NumberStyles.HexNumber));
+            byte[] kalibFaktorBytes = BitConverter.GetBytes(int.Parse(wholeString[9] + wholeString[10] + wholeString[11] + wholeString[12], System.Globalization.NumberStyles.HexNumber));
             // The hex pairs are joined in file order and parsed as one big-endian int, for example
             // "AA","BB","CC","DD" giving 0xAABBCCDD. On a little-endian machine GetBytes then
             // yields DD CC BB AA, and reversing gives AA BB CC DD. ToSingle reads that array with
             // AA as the lowest byte, so byte 9 ends up as the least significant byte of the float.
             // With eight hex digits and the high bit set, HexNumber parsing gives a negative int,
             // and the bit pattern is unchanged.
-            if (BitConverter.IsLittleEndian) { asdf = BitConverter.GetBytes(int.Parse(wholeString[9] + wholeString[10] + wholeString[11] + wholeString[12], System.Globalization.NumberStyles.HexNumber)).Reverse().ToArray(); }
+            if (BitConverter.IsLittleEndian) { kalibFaktorBytes = BitConverter.GetBytes(int.Parse(wholeString[9] + wholeString[10] + wholeString[11] + wholeString[12], System.Globalization.NumberStyles.HexNumber)).Reverse().ToArray(); }
             // Formatted with the current culture. The same comma issue as delta_lambda applies,
             // but no replacement is made here.
-            KalibFaktor_systemFkt = (BitConverter.ToSingle(asdf, 0)).ToString();
+            KalibFaktor_systemFkt = (BitConverter.ToSingle(kalibFaktorBytes, 0)).ToString();
 
             // 6: Nanometer per Pixel -> Byte 13-14-15-16: Single
-            asdf = BitConverter.GetBytes(int.Parse(wholeString[13] + wholeString[14] + wholeString[15] + wholeString[16], System.Globalization.NumberStyles.HexNumber));
+            kalibFaktorBytes = BitConverter.GetBytes(int.Parse(wholeString[13] + wholeString[14] + wholeString[15] + wholeString[16], System.Globalization.NumberStyles.HexNumber));
             // Same byte handling as the calibration factor: byte 13 becomes the least significant
             // byte of the Single.
-            if (BitConverter.IsLittleEndian) { asdf = BitConverter.GetBytes(int.Parse(wholeString[13] + wholeString[14] + wholeString[15] + wholeString[16], System.Globalization.NumberStyles.HexNumber)).Reverse().ToArray(); }
-            delta_lambda = (BitConverter.ToSingle(asdf, 0)).ToString();
+            if (BitConverter.IsLittleEndian) { kalibFaktorBytes = BitConverter.GetBytes(int.Parse(wholeString[13] + wholeString[14] + wholeString[15] + wholeString[16], System.Globalization.NumberStyles.HexNumber)).Reverse().ToArray(); }
+            delta_lambda = (BitConverter.ToSingle(kalibFaktorBytes, 0)).ToString();
             // float.ToString uses the current culture, so the decimal separator depends on the
             // Windows settings. Here it is normalised to system_trennzeichen.
             delta_lambda = delta_lambda.Replace(",", system_trennzeichen); // "delta_lambda" kann in englischem Windows als Kommazahl geschrieben werden

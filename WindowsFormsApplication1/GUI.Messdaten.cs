@@ -343,7 +343,7 @@ namespace WindowsFormsApplication1
             }
 
             //Wirkfunktion
-            string apushOut = "";
+            string wf_name = "";
             byte[] bytes;
             // The weighting-function name is at most 9 characters, starting at byte 6331. Reading
             // stops at the first space, but the space is kept at the end of the string.
@@ -351,12 +351,12 @@ namespace WindowsFormsApplication1
             {
                 // The name buffer is cleared here so that characters from the previous record
                 // cannot carry over.
-                apushOut = "";
+                wf_name = "";
                 int pos = 6331;
                 for (int i = 0; i < 9; i++)
                 {
                     // Each entry is one hex byte taken as a character code, so "41" becomes 'A'.
-                    apushOut += Convert.ToString((char)Convert.ToInt32(wholeString[i + pos + (k * bytesProMessung)], 16));
+                    wf_name += Convert.ToString((char)Convert.ToInt32(wholeString[i + pos + (k * bytesProMessung)], 16));
                     if (Convert.ToString((char)Convert.ToInt32(wholeString[i + pos + (k * bytesProMessung)], 16)) == " ")
                     {
                         break;
@@ -364,7 +364,7 @@ namespace WindowsFormsApplication1
                 }
                 // On devices that pass the 1.3.3 test further down, this name is replaced by the
                 // name looked up from byte 6352.
-                wirkfunktionInMessung[k, 0] = apushOut;
+                wirkfunktionInMessung[k, 0] = wf_name;
                 // manipulation Calib faktor:
 
                 bytes = BitConverter.GetBytes(int.Parse(wholeString[10 + pos + (k * bytesProMessung)] + wholeString[11 + pos + (k * bytesProMessung)]

@@ -17,7 +17,7 @@ namespace WindowsFormsApplication1
             // Maps a wavelength in nm to sRGB components in the rgb_* fields by linear ramps
             // between fixed band edges. Anything outside 380..645 falls to pure red.
             double faktor;
-            int sterken;
+            int staerke;
             double gamma = 1;
 
             if (wellenlaenge >= 380 && wellenlaenge < 440)
@@ -106,14 +106,14 @@ namespace WindowsFormsApplication1
 
             // The brightness multiplier comes from the SpektrumRGB control's current setting.
             // Results are clamped to 0..255 afterwards.
-            sterken = SpektrumRGB.Value;
+            staerke = SpektrumRGB.Value;
 
            
             // Components that are already 0 stay 0, so only non-zero channels are scaled and
             // clamped.
             if (rgb_rot_anteil != 0)
             {
-                rgb_rot_anteil = (int)Math.Round(sterken * Math.Pow(rgb_rot_anteil * faktor, gamma), 0);
+                rgb_rot_anteil = (int)Math.Round(staerke * Math.Pow(rgb_rot_anteil * faktor, gamma), 0);
 
                 if (rgb_rot_anteil > 255)
                     rgb_rot_anteil = 255;
@@ -123,7 +123,7 @@ namespace WindowsFormsApplication1
 
             if (rgb_gruen_anteil != 0)
             {
-                rgb_gruen_anteil = (int)Math.Round(sterken * Math.Pow(rgb_gruen_anteil * faktor, gamma), 0);
+                rgb_gruen_anteil = (int)Math.Round(staerke * Math.Pow(rgb_gruen_anteil * faktor, gamma), 0);
 
                 if (rgb_gruen_anteil > 255)
                     rgb_gruen_anteil = 255;
@@ -133,7 +133,7 @@ namespace WindowsFormsApplication1
 
             if (rgb_blau_anteil != 0)
             {
-                rgb_blau_anteil = (int)Math.Round(sterken * Math.Pow(rgb_blau_anteil * faktor, gamma), 0);
+                rgb_blau_anteil = (int)Math.Round(staerke * Math.Pow(rgb_blau_anteil * faktor, gamma), 0);
 
                 if (rgb_blau_anteil > 255)
                     rgb_blau_anteil = 255;

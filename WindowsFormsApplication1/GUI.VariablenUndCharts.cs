@@ -17,8 +17,8 @@ namespace WindowsFormsApplication1
         //String Arrays
         private string[] split = new string[320002];
         private string[] wholeString = new string[320002];
-        private string[] copie_wholeString_Header = new string[320002];
-        private string[] copie_wholeString_Messdaten = new string[320002];
+        private string[] kopie_wholeString_Header = new string[320002];
+        private string[] kopie_wholeString_Messdaten = new string[320002];
         private string[] wirkfunktionALLE = new string[10];
         private string[] einheit_Bestrahlungsstaerke_in_Messung = new string[50];
         private string[] einheit_Bestrahlungsdosis_in_Messung = new string[50];
@@ -172,7 +172,7 @@ namespace WindowsFormsApplication1
         private int sendeVersuch;
         private int pixel_200nm = 0;
         private int pixel_440nm = 0;
-        private int letzerStatusBalkenBefehl = 0;
+        private int letzterStatusBalkenBefehl = 0;
 
         //Variable für ToolTip
         public ToolTip toolTip_E = new ToolTip();   //Instanz bilden

@@ -101,7 +101,7 @@ namespace WindowsFormsApplication1
                 // display is cleared.
                 if (messungenAngezeigtCounter == 1)
                 {
-                    alleSprktralbereicheUndGesamtInChart2anzeigen();
+                    alleSpektralbereicheUndGesamtInChart2anzeigen();
                 }
                 else
                 {

@@ -159,7 +159,7 @@ namespace WindowsFormsApplication1
                 }
                 if (comboBox_Spektralbereich.SelectedIndex == 0) // wenn Alle ausgewählt wurde
                 {
-                    alleSprktralbereicheUndGesamtInChart2anzeigen(); // zeichne alle Spektralbereiche
+                    alleSpektralbereicheUndGesamtInChart2anzeigen(); // zeichne alle Spektralbereiche
                 }
                 else
                 {
@@ -422,14 +422,14 @@ namespace WindowsFormsApplication1
                 btn_EN.Enabled = true;
                 // Passes the last status command again after ausgewaehlteSprache has changed,
                 // before the rest of the GUI is relabelled.
-                updateStatusFußZeile(letzerStatusBalkenBefehl);
+                updateStatusFußZeile(letzterStatusBalkenBefehl);
                 guiSpracheAendern(ausgewaehlteSprache);
             }
             else
             {
                 btn_DE.Enabled = true;
                 btn_EN.Enabled = false;
-                updateStatusFußZeile(letzerStatusBalkenBefehl);
+                updateStatusFußZeile(letzterStatusBalkenBefehl);
                 guiSpracheAendern(ausgewaehlteSprache);
             }
             imSprachWechsel = false;

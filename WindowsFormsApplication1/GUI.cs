@@ -248,10 +248,10 @@ namespace WindowsFormsApplication1
 
                     if(serialPort1.IsOpen)
                     {
-                        string st2 = "11";
+                        string befehl = "11";
                         // Convert.ToByte parses the decimal text, so the command byte sent is 11
                         // (0x0B), not the characters '1','1'.
-                        byte byte_out = Convert.ToByte(st2);
+                        byte byte_out = Convert.ToByte(befehl);
                         byte[] byteArray = new byte[1];
                         byteArray[0] = byte_out;
                         serialPort1.Write(byteArray, 0, 1);
@@ -295,10 +295,10 @@ namespace WindowsFormsApplication1
                         InitializeTimer1();                             //die Timer Routinen werden hier initialisiert,     
                         InitializeTimer2();                             //Aktion durch die Timer müssen aber auch in der 
                         InitializeTimer3();                             //Timer Methode durchgeführt werden
-                        string st2 = "3";
+                        string befehl = "3";
                         // Decimal "3" gives command byte 3, the request for the stored measurement
                         // data.
-                        byte byte_out = Convert.ToByte(st2);
+                        byte byte_out = Convert.ToByte(befehl);
 
                         byte[] byteArray = new byte[1];
                         byteArray[0] = byte_out;
@@ -462,12 +462,12 @@ namespace WindowsFormsApplication1
             // transfer when this runs.
             if (header == true)
             {
-                wholeString.CopyTo(copie_wholeString_Header, 0);
+                wholeString.CopyTo(kopie_wholeString_Header, 0);
             }
 
             else
             {
-                wholeString.CopyTo(copie_wholeString_Messdaten, 0);
+                wholeString.CopyTo(kopie_wholeString_Messdaten, 0);
             }
         }
 

@@ -56,7 +56,7 @@ namespace WindowsFormsApplication1
         private string messgeraet_verwendete_WF_in_live_messung = "";
         private double max_Y_Value = 0;
         #endregion
-        #region WerteButesize
+        #region WerteBytesize
         /// <summary>
         /// Length of the reply currently expected, given as the index of its last byte. Must be set
         /// before the command is sent.
@@ -83,8 +83,8 @@ namespace WindowsFormsApplication1
         /// </summary>
         private string[] dark_aussteuerung_aktuelle_Messung_counts = new string[500];
         private string[] light_aussteuerung_aktuelle_Messung_counts = new string[500];
-        private string dark_aussterung_avg_measurements_counts = "";
-        private string light_aussterung_avg_measurements_counts = "";
+        private string dark_aussteuerung_avg_measurements_counts = "";
+        private string light_aussteuerung_avg_measurements_counts = "";
 
         /// <summary>
         /// Integration time in 10 ms units: "10" means 100 ms. The ms value is t_Int × 10 in all
@@ -132,7 +132,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private double[,] light_measurements = new double[500, 512];             // Array für ALLE Spektren
         private double[] light_avg_measurement = new double[512];                // Mittelwert-Spektrum über alle Spektren
-        private double[] light_dark_correced_avg_measurement = new double[512];  // Mittelwert-Spektrum (Dunkelstrom abgezogen)
+        private double[] light_dark_corrected_avg_measurement = new double[512];  // Mittelwert-Spektrum (Dunkelstrom abgezogen)
         private double[] current_dark_measurement = new double[512];             // aktuelles Dunkelstrom-Spektrum als array-Speicher
         private double[,] dark_measurements = new double[500, 512];              // Array für ALLE Dunkelstrom-Spektren
         private double[] dark_avg_measurement = new double[512];                 // Mittelwert über alle Dunkelstrom-Spektren
@@ -162,7 +162,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private int ersterTeil_integrationszeit = 0;
         private int zweiterTeil_integrationszeit = 0;
-        private string intergrationszeit_ausUVpad = "";
+        private string integrationszeit_ausUVpad = "";
         private string addCounts_ausUVpad = "";
         private bool variable_eingelesen = false;                                                           // zur sicheren Auslesen von tabellenwerten; angabe, ob variable vollständig über uart eingelesen wurde
         private string[] dark_timeStamp = new string[1000];
@@ -174,13 +174,13 @@ namespace WindowsFormsApplication1
         /// stay within 0..255.
         /// </summary>
         private const string get_befehlsnummer_Name_ausgewaehlteWirkfunktion = "12";
-        private const string set_befehlesnummer_Anzahl_ZU_importierende_Messungen = "22";
+        private const string set_befehlsnummer_Anzahl_ZU_importierende_Messungen = "22";
         private const string get_befehlsnummer_AddCounts_HighGain = "60";
         private const string get_befehlsnummer_AddCounts_LowGain = "61";
-        private const string set_befehlesnummer_update_UVpad_Display = "80";
+        private const string set_befehlsnummer_update_UVpad_Display = "80";
         private const string get_befehlsnummer_kalibfaktor = "124";
         private const string get_befehlsnummer_deltaLambda = "125";
-        private const string set_befehlesnummer_Scope_Modus_beenden = "211";
+        private const string set_befehlsnummer_Scope_Modus_beenden = "211";
         private const string get_befehlsnummer_KalibfaktorInWF = "213";
         private const string get_befehlsnummer_WF_Tabelle = "214";
         private const string vorbereitung_befehlsnummer_Einstellung_Integrationszeit = "215";
@@ -232,7 +232,7 @@ namespace WindowsFormsApplication1
                 Invoke(new EventHandler(checkBox_Kalibrierung_Click));
                 // Fills the integration time text box from the instrument, so the form starts with
                 // the instrument's setting.
-                get_current_intergrationszeit_ausUVpad();
+                get_current_integrationszeit_ausUVpad();
                 get_KalibFaktor_current_WF();
                 get_AddCounts_ausUVpad();
                 get_deltaLambda();
@@ -259,12 +259,12 @@ namespace WindowsFormsApplication1
         /// Sends command 211 to end the scope mode and closes the port. Nothing is sent if the port
         /// is already closed, and no message is shown.
         /// </summary>
-        private void Form2_FormClosing(object sender, FormClosingEventArgs e)
+        private void scope_Spektrum_GUI_FormClosing(object sender, FormClosingEventArgs e)
         { //Mehthode welche Versendet das die Messung beendet werden soll und der Comport geschlossen
             antwortErhalten = false;
             if (serialPort_scope.IsOpen == true)
             { //Messung beenden
-                string TX_string = set_befehlesnummer_Scope_Modus_beenden;
+                string TX_string = set_befehlsnummer_Scope_Modus_beenden;
                 byte TX_byte = Convert.ToByte(TX_string);
                 byte[] buffer1 = new byte[1];
                 buffer1[0] = TX_byte;
@@ -508,7 +508,7 @@ namespace WindowsFormsApplication1
         { // Methode sendet das den Messbetrieb anhalten soll
             // Sends 211, the same stop command used when the form closes, then waits the normal
             // pause.
-            sendStringAnComPort(set_befehlesnummer_Scope_Modus_beenden);
+            sendStringAnComPort(set_befehlsnummer_Scope_Modus_beenden);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
             set_buttonStates("user_abbruch");
             user_hinweis("messung_abgebrochen");
@@ -790,7 +790,7 @@ namespace WindowsFormsApplication1
                 // berechne_avg_aussteuerung_importierte_messungen later parses these strings back
                 // to int.
                 light_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen] = formatiere_Aussteuerung();            // Ausssteuerung in % ab letzten vier Bytes, errechnet
-                light_aussterung_avg_measurements_counts = light_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen];   // wird im selben Durchlauf durch berechne_avg_aussteuerung_importierte_messungen() im labelChart angezeigt
+                light_aussteuerung_avg_measurements_counts = light_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen];   // wird im selben Durchlauf durch berechne_avg_aussteuerung_importierte_messungen() im labelChart angezeigt
                 // DateTime.Now.ToString() uses the current culture. The export writes these
                 // strings unchanged, and export_data uses index 0 as the measurement date.
                 light_timeStamp[anzahl_importierteMessungen] = DateTime.Now.ToString();
@@ -815,8 +815,8 @@ namespace WindowsFormsApplication1
                     light_avg_measurement = avg_imported_measurements(light_measurements);                      // Mittelwert über alle eingelesenen Spektren
                     dark_avg_measurement = avg_imported_measurements(dark_measurements);                        // Mittelwert über alle eingelesenen Dunkelstromspektren
                     berechne_avg_aussteuerung_importierte_messungen();                                          // Berechne Ausssteurung im Mittelwert
-                    light_dark_correced_avg_measurement = dunkel_korrektur(light_avg_measurement, dark_avg_measurement);
-                    if (checkBox_modus_kalibrierung.Checked) { light_dark_correced_avg_measurement = dunkel_korrektur(light_avg_measurement, dark_avg_measurement); berechne_Spektrum(light_dark_correced_avg_measurement, dark_avg_measurement); }
+                    light_dark_corrected_avg_measurement = dunkel_korrektur(light_avg_measurement, dark_avg_measurement);
+                    if (checkBox_modus_kalibrierung.Checked) { light_dark_corrected_avg_measurement = dunkel_korrektur(light_avg_measurement, dark_avg_measurement); berechne_Spektrum(light_dark_corrected_avg_measurement, dark_avg_measurement); }
                     else if (checkBox_modus_rohdaten.Checked) { berechne_Spektrum(light_avg_measurement, dark_avg_measurement); }
 
                     berechne_wellenlaenge();
@@ -824,7 +824,7 @@ namespace WindowsFormsApplication1
                     readBefehlgesendet = false;
                     // The averaged level is a whole-number percentage string, so Convert.ToInt32
                     // accepts it. A value of exactly 100 counts as "over 100".
-                    if (Convert.ToInt32(light_aussterung_avg_measurements_counts) < 100) { user_hinweis("lightmessung_beendet_aussteuerung_kleiner_100_Prozent"); }
+                    if (Convert.ToInt32(light_aussteuerung_avg_measurements_counts) < 100) { user_hinweis("lightmessung_beendet_aussteuerung_kleiner_100_Prozent"); }
                     else { user_hinweis("lightmessung_beendet_aussteuerung_over_100_Prozent"); }
                 }
             }
@@ -851,7 +851,7 @@ namespace WindowsFormsApplication1
                     messwert++;
                 }
                 dark_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen] = formatiere_Aussteuerung();            // Ausssteuerung in % ab letzten vier Bytes, errechnet
-                dark_aussterung_avg_measurements_counts = dark_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen];                   // wird im selben Durchlauf durch berechne_avg_aussteuerung_importierte_messungen() im labelChart angezeigt
+                dark_aussteuerung_avg_measurements_counts = dark_aussteuerung_aktuelle_Messung_counts[anzahl_importierteMessungen];                   // wird im selben Durchlauf durch berechne_avg_aussteuerung_importierte_messungen() im labelChart angezeigt
                 dark_timeStamp[anzahl_importierteMessungen] = DateTime.Now.ToString();
 
                 for (int i = 0; i < 512; i++) dark_measurements[anzahl_importierteMessungen, i] = current_dark_measurement[i];  // speichert aktuelle Messung in das Arraay, welches alle Messung 
@@ -867,7 +867,7 @@ namespace WindowsFormsApplication1
                     dark_avg_measurement = avg_imported_measurements(dark_measurements);                        // Mittelwert über alle eingelesenen Dunkelstromspektren
                     berechne_avg_aussteuerung_importierte_messungen();                                          // Berechne Ausssteurung im Mittelwert
                     Invoke(new EventHandler(drawCurrentMeasurement));                                            //Zeichne Berechnetes Ergebnis auf den Chart2
-                    if (Convert.ToInt32(dark_aussterung_avg_measurements_counts) > 20) { user_hinweis("darkmessung_beendet_hohe_Aussteuerung"); }
+                    if (Convert.ToInt32(dark_aussteuerung_avg_measurements_counts) > 20) { user_hinweis("darkmessung_beendet_hohe_Aussteuerung"); }
                     else { user_hinweis("darkmessung_beendet");  }
                     dunkelmessungen = false;
                     readBefehlgesendet = false;
@@ -1022,12 +1022,12 @@ namespace WindowsFormsApplication1
             if (dunkelmessungen)
             {
                 for (int messung = 0; messung < anzahl_ZU_importierendeMessungen; messung++) summe_aussteuerung += Convert.ToInt32(dark_aussteuerung_aktuelle_Messung_counts[messung]);
-                dark_aussterung_avg_measurements_counts = (summe_aussteuerung / anzahl_ZU_importierendeMessungen).ToString();
+                dark_aussteuerung_avg_measurements_counts = (summe_aussteuerung / anzahl_ZU_importierendeMessungen).ToString();
             }
             else
             {
                 for (int messung = 0; messung < anzahl_ZU_importierendeMessungen; messung++) summe_aussteuerung += Convert.ToInt32(light_aussteuerung_aktuelle_Messung_counts[messung]);
-                light_aussterung_avg_measurements_counts = (summe_aussteuerung / anzahl_ZU_importierendeMessungen).ToString();
+                light_aussteuerung_avg_measurements_counts = (summe_aussteuerung / anzahl_ZU_importierendeMessungen).ToString();
             }
         }
 
@@ -1176,8 +1176,8 @@ namespace WindowsFormsApplication1
             }
             recalculateChartAxesScale();
             lbl_show_in_Chart_anzahlImportierteMessungen.Text = context_for_lbl_show_in_Chart_anzahlImportierteMessungen + anzahl_importierteMessungen.ToString();
-            if (dunkelmessungen == true) lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + dark_aussterung_avg_measurements_counts + "%";
-            else lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + light_aussterung_avg_measurements_counts + "%";
+            if (dunkelmessungen == true) lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + dark_aussteuerung_avg_measurements_counts + "%";
+            else lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + light_aussteuerung_avg_measurements_counts + "%";
             if (dunkelmessungen == false && checkBox_modus_kalibrierung.Checked)
             {
                 // In calibrated mode the X axis is moved to the wavelength of pixel 0 rounded to
@@ -1206,8 +1206,8 @@ namespace WindowsFormsApplication1
             }
             recalculateChartAxesScale();
             lbl_show_in_Chart_anzahlImportierteMessungen.Text = context_for_lbl_show_in_Chart_anzahlImportierteMessungen + anzahl_importierteMessungen.ToString();
-            if (dunkelmessungen == true) lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + dark_aussterung_avg_measurements_counts + "%";
-            else lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + light_aussterung_avg_measurements_counts + "%";
+            if (dunkelmessungen == true) lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + dark_aussteuerung_avg_measurements_counts + "%";
+            else lbl_show_in_Chart_aussteuerung.Text = context_for_lbl_show_in_Chart_aussteuerung + light_aussteuerung_avg_measurements_counts + "%";
             // Band values are shown only in calibrated mode. Raw mode resets the labels to
             // placeholders.
             if (checkBox_modus_kalibrierung.Checked) { gui_update_UV_ranges("werte_laden"); } else { gui_update_UV_ranges("startwerte_laden"); };
@@ -1218,7 +1218,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Float with the same byte layout as the calibration factor. The result is written into
-        /// the integration time text box in get_current_intergrationszeit_ausUVpad.
+        /// the integration time text box in get_current_integrationszeit_ausUVpad.
         /// </summary>
         private void formatiere_t_Int_aus_UVpad()
         {
@@ -1226,7 +1226,7 @@ namespace WindowsFormsApplication1
             byte[] bytes = BitConverter.GetBytes(Int32.Parse(wholeString[0] + wholeString[1] + wholeString[2] + wholeString[3], System.Globalization.NumberStyles.HexNumber));
             if (BitConverter.IsLittleEndian) // 'float to byte' function gives bytes as little-endian. so, convert them to big-endian
                 bytes = bytes.Reverse().ToArray();
-            intergrationszeit_ausUVpad = BitConverter.ToSingle(bytes, 0).ToString();
+            integrationszeit_ausUVpad = BitConverter.ToSingle(bytes, 0).ToString();
             variable_eingelesen = true;
         }
 
@@ -1262,7 +1262,7 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// Writes into the light_dark_correced_avg_measurement field and returns that same array,
+        /// Writes into the light_dark_corrected_avg_measurement field and returns that same array,
         /// so the caller receives the field itself. In auto and "ohne" mode the light average is
         /// copied unchanged.
         /// </summary>
@@ -1270,7 +1270,7 @@ namespace WindowsFormsApplication1
         {
             if (checkBox_dark_auto.Checked)
             { // nichts machen, bzw. alles gleich
-                for (int i = 0; i < 512; i++) light_dark_correced_avg_measurement[i] = light_avg_messwerte[i];
+                for (int i = 0; i < 512; i++) light_dark_corrected_avg_measurement[i] = light_avg_messwerte[i];
             }
             else
             if (checkBox_dark_manuell.Checked)
@@ -1279,37 +1279,37 @@ namespace WindowsFormsApplication1
                   while(i < 512) 
                     { //negative Anteile werden in die folgende Stelle des Spektrums verschoben
                         // Pixel 0 has no previous pixel to carry into, so it is always 0.
-                        if (i == 0) { light_dark_correced_avg_measurement[i] = 0; }                   // am Anfang = 0, weil (p-1) nicht funktioniert
+                        if (i == 0) { light_dark_corrected_avg_measurement[i] = 0; }                   // am Anfang = 0, weil (p-1) nicht funktioniert
                         else
                         {
                             // The add counts are scaled like the spectra, divided by the
                             // integration time in ms and multiplied by the calibration factor.
                             // Example: add counts 4, t_Int "10" and factor 2.5 subtract 4 / 100 ×
                             // 2.5 = 0.1 on top of the dark value.
-                            light_dark_correced_avg_measurement[i] = (light_avg_messwerte[i]) - (dark_avg_messwerte[i]) - Convert.ToDouble(addCounts_ausUVpad) / (Convert.ToInt32(t_Int) * 10.0) * Convert.ToDouble(kalibfaktor_importiert);
+                            light_dark_corrected_avg_measurement[i] = (light_avg_messwerte[i]) - (dark_avg_messwerte[i]) - Convert.ToDouble(addCounts_ausUVpad) / (Convert.ToInt32(t_Int) * 10.0) * Convert.ToDouble(kalibfaktor_importiert);
 
                             // A negative previous pixel is moved into this one and set to 0, so
                             // the total stays the same and negative values shift towards longer
                             // wavelengths. Example: pixel 5 = -2 and a light-minus-dark of 7 at
                             // pixel 6 give pixel 6 = 5 and pixel 5 = 0. The add-count term is not
                             // subtracted again for the pixel that takes the carry.
-                            if (light_dark_correced_avg_measurement[i - 1] < 0) // negative Teile werden ins späterer Spektrum verschoben
+                            if (light_dark_corrected_avg_measurement[i - 1] < 0) // negative Teile werden ins späterer Spektrum verschoben
                             {
-                                light_dark_correced_avg_measurement[i] = light_avg_messwerte[i] - dark_avg_messwerte[i] + light_dark_correced_avg_measurement[i - 1];
-                                light_dark_correced_avg_measurement[i - 1] = 0;                 // alte Stelle ist 0
+                                light_dark_corrected_avg_measurement[i] = light_avg_messwerte[i] - dark_avg_messwerte[i] + light_dark_corrected_avg_measurement[i - 1];
+                                light_dark_corrected_avg_measurement[i - 1] = 0;                 // alte Stelle ist 0
                             }
                         }       
                      i++;
                     }                                                                                       // Stelle 511
                     // The last pixel has nowhere to carry to, so a negative value there is clamped
                     // to 0.
-                    if (light_dark_correced_avg_measurement[511] < 0) light_dark_correced_avg_measurement[511] = 0;     // hinterer Teil des Spektrums wird auf unaffaellligen Wert gesetzt
+                    if (light_dark_corrected_avg_measurement[511] < 0) light_dark_corrected_avg_measurement[511] = 0;     // hinterer Teil des Spektrums wird auf unaffaellligen Wert gesetzt
                 }
             else if (checkBox_dark_ohne.Checked)
             { // nichts machen oder alles gleich setzen
-                for (int i = 0; i < 512; i++) light_dark_correced_avg_measurement[i] = light_avg_messwerte[i];
+                for (int i = 0; i < 512; i++) light_dark_corrected_avg_measurement[i] = light_avg_messwerte[i];
             }
-            return light_dark_correced_avg_measurement;
+            return light_dark_corrected_avg_measurement;
         }
 
         private void clear_Messdata_Points(System.Windows.Forms.DataVisualization.Charting.Chart target_chart) // ersetzt Punkte der Messdaten durch einen einzigen Anzeigepunkt
@@ -1458,7 +1458,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         private void set_Anzahl_ZU_importierende_Messungen()
         { // in UVpad einstellen, wie viele Messungen ausgeführt werden sollen, bevor Ergebnis
-            sendStringAnComPort(set_befehlesnummer_Anzahl_ZU_importierende_Messungen);
+            sendStringAnComPort(set_befehlsnummer_Anzahl_ZU_importierende_Messungen);
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
             sendStringAnComPort((Convert.ToInt32(textBox_anzahl_messungen.Text) + 3).ToString());
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl);
@@ -1588,7 +1588,7 @@ namespace WindowsFormsApplication1
         /// Overwrites the integration time text box with the instrument's value. That change runs
         /// the TextChanged handler and resets the button states.
         /// </summary>
-        private void get_current_intergrationszeit_ausUVpad()
+        private void get_current_integrationszeit_ausUVpad()
         { // Integrationszeit am angeschlossenen UVpad bei Verbindung initial genutzt
  
             byteLaenge_antwortAufSendeBefehl = byteLaenge_t_int_aus_UVpad;
@@ -1602,8 +1602,8 @@ namespace WindowsFormsApplication1
                 Application.DoEvents();
                 Thread.Sleep(1);
             } while (variable_eingelesen == false && DateTime.Now < bis);
-            lbl_show_in_Chart_t_Int.Text = context_for_lbl_show_in_Chart_t_Int + intergrationszeit_ausUVpad + " ms";
-            textBox_Integrationszeit.Text = intergrationszeit_ausUVpad;
+            lbl_show_in_Chart_t_Int.Text = context_for_lbl_show_in_Chart_t_Int + integrationszeit_ausUVpad + " ms";
+            textBox_Integrationszeit.Text = integrationszeit_ausUVpad;
         }
 
         private void get_AddCounts_ausUVpad()
@@ -1807,7 +1807,7 @@ namespace WindowsFormsApplication1
                     { // Dunkelmessung mit ausgeben
                         sw.Write("Interationszeit Dunkelmessung;" + integrationszeit_dark_bei_messung + ";[ms]" + Environment.NewLine + Environment.NewLine);
                         sw.Write("[Dunkelmessung]" + Environment.NewLine);
-                        sw.Write("Aussteuerung in Messung [%];" + Math.Round(Convert.ToInt32(dark_aussterung_avg_measurements_counts) / 4095.0 * 100, 0).ToString() + ";");
+                        sw.Write("Aussteuerung in Messung [%];" + Math.Round(Convert.ToInt32(dark_aussteuerung_avg_measurements_counts) / 4095.0 * 100, 0).ToString() + ";");
                         if (senderName == "btn_export_measurements")
                         {
                             for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(dark_aussteuerung_aktuelle_Messung_counts[u] + ";");
@@ -1835,7 +1835,7 @@ namespace WindowsFormsApplication1
                         }
                     }
                     sw.Write(Environment.NewLine + "[Spektrum]" + Environment.NewLine);
-                    sw.Write("Aussteuerung in Messung [%];" + light_aussterung_avg_measurements_counts.Replace(",", system_trennzeichen) + ";");
+                    sw.Write("Aussteuerung in Messung [%];" + light_aussteuerung_avg_measurements_counts.Replace(",", system_trennzeichen) + ";");
                     if (senderName == "btn_export_measurements")
                     {
                         for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(light_aussteuerung_aktuelle_Messung_counts[u].Replace(",", system_trennzeichen) + ";");
@@ -1879,7 +1879,7 @@ namespace WindowsFormsApplication1
         { // setzt alle Eigenschaften der BUttons, die wir im Programm zu verschiedenen Zeitpunkten benötigen (Steuerung)
             if (zustand == "start_light_messung")
             {
-                    groupBox_integratiosnzeit.Enabled = false;
+                    groupBox_integrationszeit.Enabled = false;
                     groupBox_gain.Enabled = false;
                     groupBox_mittelungen.Enabled = false;
                     groupBox_messModus.Enabled = false;
@@ -1893,7 +1893,7 @@ namespace WindowsFormsApplication1
             }
             else if (zustand == "start_dark_messung")
             { 
-                    groupBox_integratiosnzeit.Enabled = false;
+                    groupBox_integrationszeit.Enabled = false;
                     groupBox_gain.Enabled = false;
                     groupBox_mittelungen.Enabled = false;
                     groupBox_messModus.Enabled = false;
@@ -1907,7 +1907,7 @@ namespace WindowsFormsApplication1
             }
             else if (zustand == "light_messung_beendet")
                 {
-                    groupBox_integratiosnzeit.Enabled = true;
+                    groupBox_integrationszeit.Enabled = true;
                     groupBox_gain.Enabled = true;
                     groupBox_mittelungen.Enabled = true;
                     groupBox_messModus.Enabled = true;
@@ -1922,7 +1922,7 @@ namespace WindowsFormsApplication1
             }
             else if (zustand == "dark_messung_beendet")
             {
-                    groupBox_integratiosnzeit.Enabled = true;
+                    groupBox_integrationszeit.Enabled = true;
                     groupBox_gain.Enabled = true;
                     groupBox_mittelungen.Enabled = true;
                     groupBox_messModus.Enabled = true;
@@ -1937,7 +1937,7 @@ namespace WindowsFormsApplication1
 
             else if (zustand == "user_abbruch")
             { // Benutzer bricht Messung ab
-                groupBox_integratiosnzeit.Enabled = true;
+                groupBox_integrationszeit.Enabled = true;
                 groupBox_gain.Enabled = true;
                 groupBox_mittelungen.Enabled = true;
                 groupBox_messModus.Enabled = true;
@@ -1979,7 +1979,7 @@ namespace WindowsFormsApplication1
 
         private void update_UVpad_Display()
         {
-            sendStringAnComPort(set_befehlesnummer_update_UVpad_Display);
+            sendStringAnComPort(set_befehlsnummer_update_UVpad_Display);
             // The display update gets ten times the normal pause, 200 ms.
             SystemPause_in_ms(minimum_wartezeit_nach_send_befehl*10);          // dauert länger, deshalb *10
         }
@@ -2129,7 +2129,7 @@ namespace WindowsFormsApplication1
 
                 tabControl1.TabPages[0].Text = "LIVE measurement";
                 groupBox_einstellungen.Text = "Settings";
-                groupBox_integratiosnzeit.Text = "Integration time";
+                groupBox_integrationszeit.Text = "Integration time";
                 groupBox_gain.Text = "Gain";
                 groupBox_mittelungen.Text = "Averaging";
                 groupBox_messModus.Text = "Mode";
@@ -2163,7 +2163,7 @@ namespace WindowsFormsApplication1
 
                 tabControl1.TabPages[0].Text = "LIVE-Messung";
                 groupBox_einstellungen.Text = "Einstellungen";
-                groupBox_integratiosnzeit.Text = "Integrationszeit";
+                groupBox_integrationszeit.Text = "Integrationszeit";
                 groupBox_gain.Text = "Verstärkung";
                 groupBox_mittelungen.Text = "Mittelungen";
                 groupBox_messModus.Text = "Modus";
@@ -2311,7 +2311,7 @@ namespace WindowsFormsApplication1
                                 for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(light_timeStamp[u] + ";");
                                 sw.Write(System.Environment.NewLine);
                             }
-                                sw.Write("Aussteuerung [%];" + light_aussterung_avg_measurements_counts.Replace(",", system_trennzeichen)+";");  
+                                sw.Write("Aussteuerung [%];" + light_aussteuerung_avg_measurements_counts.Replace(",", system_trennzeichen)+";");  
                             if (senderName == "btn_export_measurements")
                             {
                                 for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(light_aussteuerung_aktuelle_Messung_counts[u].Replace(",", system_trennzeichen) + ";");
@@ -2371,7 +2371,7 @@ namespace WindowsFormsApplication1
                                 for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(light_timeStamp[u] + ";");
                                 sw.Write(Environment.NewLine);
                             }
-                                sw.Write("Modulation [%];" + light_aussterung_avg_measurements_counts.Replace(",", system_trennzeichen) + ";");
+                                sw.Write("Modulation [%];" + light_aussteuerung_avg_measurements_counts.Replace(",", system_trennzeichen) + ";");
                             if (senderName == "btn_export_measurements")
                             {
                                 for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(light_aussteuerung_aktuelle_Messung_counts[u].Replace(",", system_trennzeichen) + ";");
@@ -2431,7 +2431,7 @@ namespace WindowsFormsApplication1
                                         for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(dark_timeStamp[u] + ";");
                                         sw.Write(System.Environment.NewLine);
                                     }
-                                        sw.Write("Aussteuerung [%];" + dark_aussterung_avg_measurements_counts+ ";");
+                                        sw.Write("Aussteuerung [%];" + dark_aussteuerung_avg_measurements_counts+ ";");
                                     if (senderName == "btn_export_measurements")
                                     {
                                         for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(dark_aussteuerung_aktuelle_Messung_counts[u] + ";");
@@ -2483,7 +2483,7 @@ namespace WindowsFormsApplication1
                                         for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(dark_timeStamp[u] + ";");
                                         sw.Write(Environment.NewLine);
                                     }
-                                        sw.Write("Modualtion [%];" + dark_aussterung_avg_measurements_counts + ";");
+                                        sw.Write("Modualtion [%];" + dark_aussteuerung_avg_measurements_counts + ";");
                                     if (senderName == "btn_export_measurements")
                                     {
                                         for (int u = 0; u < anzahl_importierteMessungen; u++) sw.Write(dark_aussteuerung_aktuelle_Messung_counts[u] + ";");
@@ -2641,7 +2641,7 @@ namespace WindowsFormsApplication1
             this.btn_start_dark_messungen = new System.Windows.Forms.Button();
             this.btn_start_light_messungen = new System.Windows.Forms.Button();
             this.checkedListBox_WFs = new System.Windows.Forms.CheckedListBox();
-            this.groupBox_integratiosnzeit = new System.Windows.Forms.GroupBox();
+            this.groupBox_integrationszeit = new System.Windows.Forms.GroupBox();
             this.lbl_t_Int_hinweis = new System.Windows.Forms.Label();
             this.textBox_Integrationszeit = new System.Windows.Forms.TextBox();
             this.label_ms = new System.Windows.Forms.Label();
@@ -2661,7 +2661,7 @@ namespace WindowsFormsApplication1
             this.groupBox_messergebnisse.SuspendLayout();
             this.groupBox_einstellungen.SuspendLayout();
             this.groupBox_messModus.SuspendLayout();
-            this.groupBox_integratiosnzeit.SuspendLayout();
+            this.groupBox_integrationszeit.SuspendLayout();
             this.groupBox_gain.SuspendLayout();
             this.groupBox_dunkelstrom.SuspendLayout();
             this.groupBox_mittelungen.SuspendLayout();
@@ -3001,7 +3001,7 @@ namespace WindowsFormsApplication1
             this.groupBox_einstellungen.Controls.Add(this.btn_start_dark_messungen);
             this.groupBox_einstellungen.Controls.Add(this.btn_start_light_messungen);
             this.groupBox_einstellungen.Controls.Add(this.checkedListBox_WFs);
-            this.groupBox_einstellungen.Controls.Add(this.groupBox_integratiosnzeit);
+            this.groupBox_einstellungen.Controls.Add(this.groupBox_integrationszeit);
             this.groupBox_einstellungen.Controls.Add(this.groupBox_gain);
             this.groupBox_einstellungen.Controls.Add(this.groupBox_dunkelstrom);
             this.groupBox_einstellungen.Controls.Add(this.groupBox_mittelungen);
@@ -3106,17 +3106,17 @@ namespace WindowsFormsApplication1
             this.checkedListBox_WFs.TabIndex = 123;
             this.checkedListBox_WFs.MouseUp += new System.Windows.Forms.MouseEventHandler(this.checkedListBox_WFs_MouseClick);
             // 
-            // groupBox_integratiosnzeit
+            // groupBox_integrationszeit
             // 
-            this.groupBox_integratiosnzeit.Controls.Add(this.lbl_t_Int_hinweis);
-            this.groupBox_integratiosnzeit.Controls.Add(this.textBox_Integrationszeit);
-            this.groupBox_integratiosnzeit.Controls.Add(this.label_ms);
-            this.groupBox_integratiosnzeit.Location = new System.Drawing.Point(6, 19);
-            this.groupBox_integratiosnzeit.Name = "groupBox_integratiosnzeit";
-            this.groupBox_integratiosnzeit.Size = new System.Drawing.Size(102, 58);
-            this.groupBox_integratiosnzeit.TabIndex = 19;
-            this.groupBox_integratiosnzeit.TabStop = false;
-            this.groupBox_integratiosnzeit.Text = "Integrationszeit";
+            this.groupBox_integrationszeit.Controls.Add(this.lbl_t_Int_hinweis);
+            this.groupBox_integrationszeit.Controls.Add(this.textBox_Integrationszeit);
+            this.groupBox_integrationszeit.Controls.Add(this.label_ms);
+            this.groupBox_integrationszeit.Location = new System.Drawing.Point(6, 19);
+            this.groupBox_integrationszeit.Name = "groupBox_integrationszeit";
+            this.groupBox_integrationszeit.Size = new System.Drawing.Size(102, 58);
+            this.groupBox_integrationszeit.TabIndex = 19;
+            this.groupBox_integrationszeit.TabStop = false;
+            this.groupBox_integrationszeit.Text = "Integrationszeit";
             // 
             // lbl_t_Int_hinweis
             // 
@@ -3316,7 +3316,7 @@ namespace WindowsFormsApplication1
             this.Name = "scope_Spektrum_GUI";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Add-In LIVE - ";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form2_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.scope_Spektrum_GUI_FormClosing);
             this.Load += new System.EventHandler(this.scope_Spektrum_GUI_Load);
             this.tabControl1.ResumeLayout(false);
             this.live_messung.ResumeLayout(false);
@@ -3327,8 +3327,8 @@ namespace WindowsFormsApplication1
             this.groupBox_einstellungen.ResumeLayout(false);
             this.groupBox_messModus.ResumeLayout(false);
             this.groupBox_messModus.PerformLayout();
-            this.groupBox_integratiosnzeit.ResumeLayout(false);
-            this.groupBox_integratiosnzeit.PerformLayout();
+            this.groupBox_integrationszeit.ResumeLayout(false);
+            this.groupBox_integrationszeit.PerformLayout();
             this.groupBox_gain.ResumeLayout(false);
             this.groupBox_gain.PerformLayout();
             this.groupBox_dunkelstrom.ResumeLayout(false);
@@ -3359,7 +3359,7 @@ namespace WindowsFormsApplication1
         private System.Windows.Forms.CheckBox checkBox_dark_manuell;
         private System.Windows.Forms.CheckBox checkBox_dark_auto;
         private System.Windows.Forms.TextBox textBox_Integrationszeit;
-        private System.Windows.Forms.GroupBox groupBox_integratiosnzeit;
+        private System.Windows.Forms.GroupBox groupBox_integrationszeit;
         private System.Windows.Forms.Label label_ms;
         private System.Windows.Forms.GroupBox groupBox_gain;
         private System.Windows.Forms.CheckBox checkBox_lowGain;

@@ -92,7 +92,7 @@ namespace Tests
 
             Hilfe.Rufe(gui, "collectByteFromBoard", (string)Hilfe.Rufe(gui, "ByteToHex", h.Skip(100).ToArray()));
             Assert.Equal("A7K2", Hilfe.Feld<string>(gui, "uvpad_Serienummer"));
-            Assert.Equal("41", Hilfe.Feld<string[]>(gui, "copie_wholeString_Header")[0]);
+            Assert.Equal("41", Hilfe.Feld<string[]>(gui, "kopie_wholeString_Header")[0]);
         }
     }
 }
