@@ -74,15 +74,13 @@ namespace WindowsFormsApplication1
 		                    
 				            if (serialPort1.IsOpen)
 		                    {           
-		                        String hexValues = "4";
-		                        byte hexByte = Convert.ToByte(hexValues);
-		                        byte[] hexstring = { hexByte };
+		                        byte[] befehl = { 4 };
 
 	
 		                        // The memory-clear byte is sent 502 times, and the device then
 		                        // gets 2.5 s before the port is closed. Shortening either step may
 		                        // leave the device's memory only partly cleared.
-		                        for (int h = 0; h < 502; h++) serialPort1.Write(hexstring, 0, 1);
+		                        for (int h = 0; h < 502; h++) serialPort1.Write(befehl, 0, 1);
 		                        Thread.Sleep(2500);
 		                        this.Cursor = Cursors.Default;
 		                        // Success is set only when the port opened. If Open throws, the
@@ -285,11 +283,9 @@ namespace WindowsFormsApplication1
 							serialPort1.Open();
 					        if (serialPort1.IsOpen)
 			                {
-			                    String hexValues2 = "1";
-			                    byte hexByte2 = Convert.ToByte(hexValues2);
-			                    byte[] hexstring2 = { hexByte2 };
+			                    byte[] befehl = { 1 };
 			
-			                    serialPort1.Write(hexstring2, 0, 1);
+			                    serialPort1.Write(befehl, 0, 1);
 			                    // The 20 ms pause gives the device time to answer before the port
 			                    // is closed.
 			                    Thread.Sleep(20);
@@ -659,7 +655,7 @@ namespace WindowsFormsApplication1
 		            update = i;
 		            // The reference total is the sum of stored columns 4 to 7 for that row, and it
 		            // is compared with the summed Gesamt dose.
-		            calc_check_gesamt = (double)values_MaxBes_MaxDosis[i, 4] + (double)values_MaxBes_MaxDosis[i, 5] + (double)values_MaxBes_MaxDosis[i, 6] + (double)values_MaxBes_MaxDosis[i, 7];
+		            calc_check_gesamt = values_MaxBes_MaxDosis[i, 4] + values_MaxBes_MaxDosis[i, 5] + values_MaxBes_MaxDosis[i, 6] + values_MaxBes_MaxDosis[i, 7];
                 }
 			}
 		    
@@ -709,25 +705,25 @@ namespace WindowsFormsApplication1
 			{
 				// Any non-digit fails the check, including a minus sign or a decimal separator, so
 				// only whole non-negative numbers are accepted. The offending box is emptied.
-				if	(Regex.IsMatch(textBox_xmin.Text.ToString(), @"[^0-9]"))
+				if	(Regex.IsMatch(textBox_xmin.Text, @"[^0-9]"))
 				{
 					textBox_xmin.Text = ""; 
 					return;
 				}
 				
-				if	(Regex.IsMatch(textBox_xmax.Text.ToString(), @"[^0-9]"))
+				if	(Regex.IsMatch(textBox_xmax.Text, @"[^0-9]"))
 				{
 					textBox_xmax.Text = ""; 
 					return;
 				}
 				
-				if	(Regex.IsMatch(textBox_ymin.Text.ToString(), @"[^0-9]"))
+				if	(Regex.IsMatch(textBox_ymin.Text, @"[^0-9]"))
 				{
 					textBox_ymin.Text = ""; 
 					return;
 				}
 				
-				if	(Regex.IsMatch(textBox_ymax.Text.ToString(), @"[^0-9]"))
+				if	(Regex.IsMatch(textBox_ymax.Text, @"[^0-9]"))
 				{
 					textBox_ymax.Text = ""; 
 					return;
@@ -747,40 +743,40 @@ namespace WindowsFormsApplication1
 
 				catch(OverflowException)
 				{
-					if (tbx.Name == textBox_xmin.Name.ToString()) textBox_xmin.Text = "0"; 
-					else if (tbx.Name == textBox_xmax.Name.ToString()) textBox_xmax.Text = "120";
-					else if (tbx.Name == textBox_ymin.Name.ToString()) textBox_ymin.Text = "0"; 
-					else if (tbx.Name == textBox_ymax.Name.ToString()) textBox_ymax.Text = "500";
+					if (tbx.Name == textBox_xmin.Name) textBox_xmin.Text = "0"; 
+					else if (tbx.Name == textBox_xmax.Name) textBox_xmax.Text = "120";
+					else if (tbx.Name == textBox_ymin.Name) textBox_ymin.Text = "0"; 
+					else if (tbx.Name == textBox_ymax.Name) textBox_ymax.Text = "500";
 					return;
 				}
 			
 				// && stops at a name that does not match, so an empty other box is never
 				// converted.
-				if (tbxName == textBox_xmin.Name.ToString() && Convert.ToInt32(textBox_xmin.Text.ToString()) >= 0 && Convert.ToInt32(textBox_xmin.Text.ToString()) < 120 && Convert.ToInt32(textBox_xmin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisX.Maximum)
+				if (tbxName == textBox_xmin.Name && Convert.ToInt32(textBox_xmin.Text) >= 0 && Convert.ToInt32(textBox_xmin.Text) < 120 && Convert.ToInt32(textBox_xmin.Text) < chartSpectrum2.ChartAreas[0].AxisX.Maximum)
 				{
-					chartSpectrum2.ChartAreas[0].AxisX.Minimum = Convert.ToInt32(textBox_xmin.Text.ToString());
+					chartSpectrum2.ChartAreas[0].AxisX.Minimum = Convert.ToInt32(textBox_xmin.Text);
 					// The X interval follows the new range, and the figures are then refreshed
 					// for the new view.
 					set_X_Interval_Zeitverlauf(chartSpectrum2.ChartAreas[0].AxisX.Maximum - chartSpectrum2.ChartAreas[0].AxisX.Minimum);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
-				else if (tbxName == textBox_xmax.Name.ToString() && Convert.ToInt32(textBox_xmax.Text.ToString()) > 0 && Convert.ToInt32(textBox_xmax.Text.ToString()) <= 120 && Convert.ToInt32(textBox_xmax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisX.Minimum)
+				else if (tbxName == textBox_xmax.Name && Convert.ToInt32(textBox_xmax.Text) > 0 && Convert.ToInt32(textBox_xmax.Text) <= 120 && Convert.ToInt32(textBox_xmax.Text) > chartSpectrum2.ChartAreas[0].AxisX.Minimum)
 				{
-					chartSpectrum2.ChartAreas[0].AxisX.Maximum = Convert.ToInt32(textBox_xmax.Text.ToString());
+					chartSpectrum2.ChartAreas[0].AxisX.Maximum = Convert.ToInt32(textBox_xmax.Text);
 					set_X_Interval_Zeitverlauf(chartSpectrum2.ChartAreas[0].AxisX.Maximum - chartSpectrum2.ChartAreas[0].AxisX.Minimum);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 				
-				else if (tbxName == textBox_ymin.Name.ToString() && Convert.ToInt32(textBox_ymin.Text.ToString()) < chartSpectrum2.ChartAreas[0].AxisY.Maximum)
+				else if (tbxName == textBox_ymin.Name && Convert.ToInt32(textBox_ymin.Text) < chartSpectrum2.ChartAreas[0].AxisY.Maximum)
 				{
-					chartSpectrum2.ChartAreas[0].AxisY.Minimum = Convert.ToInt32(textBox_ymin.Text.ToString());
+					chartSpectrum2.ChartAreas[0].AxisY.Minimum = Convert.ToInt32(textBox_ymin.Text);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 
 				}
-				else if (tbxName == textBox_ymax.Name.ToString() && Convert.ToInt32(textBox_ymax.Text.ToString()) > chartSpectrum2.ChartAreas[0].AxisY.Minimum)
+				else if (tbxName == textBox_ymax.Name && Convert.ToInt32(textBox_ymax.Text) > chartSpectrum2.ChartAreas[0].AxisY.Minimum)
 				{
-					chartSpectrum2.ChartAreas[0].AxisY.Maximum = Convert.ToInt32(textBox_ymax.Text.ToString());
+					chartSpectrum2.ChartAreas[0].AxisY.Maximum = Convert.ToInt32(textBox_ymax.Text);
 					berechneMaxStaerkeUndMaxDosis(chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMinimum, chartSpectrum2.ChartAreas[0].AxisX.ScaleView.ViewMaximum);
 				}
 			}

@@ -717,16 +717,15 @@ using System.Windows.Forms.DataVisualization.Charting;
             chartSpectrum.ChartAreas[0].AxisY.LabelStyle.Format = "N2";
 
             //Scrollbars ausschalten
-            ChartArea chartarea = (ChartArea)chartSpectrum.ChartAreas[0];
+            ChartArea chartarea = chartSpectrum.ChartAreas[0];
             chartarea.AxisX.ScrollBar.Enabled = false;
             chartarea.AxisY.ScrollBar.Enabled = false;
 
             //Cursor erstellen
-            ChartArea ctA = (ChartArea)chartSpectrum.ChartAreas[0];
-            ctA.CursorX.IsUserEnabled = true;
-            ctA.CursorX.IsUserSelectionEnabled = true;
-            ctA.CursorY.IsUserEnabled = true;
-            ctA.CursorY.IsUserSelectionEnabled = true;
+            chartarea.CursorX.IsUserEnabled = true;
+            chartarea.CursorX.IsUserSelectionEnabled = true;
+            chartarea.CursorY.IsUserEnabled = true;
+            chartarea.CursorY.IsUserSelectionEnabled = true;
             chartarea.CursorX.Interval = 0.001;
             chartarea.CursorY.Interval = 0.001;
 
@@ -735,12 +734,12 @@ using System.Windows.Forms.DataVisualization.Charting;
             chartarea.AxisY.ScaleView.Zoomable = true;
 
             //Aussehen des Cursors bearbeiten
-            ctA.CursorX.LineColor = System.Drawing.Color.Red;
-            ctA.CursorY.LineColor = System.Drawing.Color.Red;
-            ctA.CursorX.LineWidth = 1;
-            ctA.CursorY.LineWidth = 1;
-            ctA.CursorX.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
-            ctA.CursorY.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
+            chartarea.CursorX.LineColor = System.Drawing.Color.Red;
+            chartarea.CursorY.LineColor = System.Drawing.Color.Red;
+            chartarea.CursorX.LineWidth = 1;
+            chartarea.CursorY.LineWidth = 1;
+            chartarea.CursorX.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
+            chartarea.CursorY.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
 
 
             //Events
@@ -910,16 +909,15 @@ using System.Windows.Forms.DataVisualization.Charting;
            
             
             //Scrollbars ausschalten
-            ChartArea chartarea2 = (ChartArea)chartSpectrum2.ChartAreas[0];
+            ChartArea chartarea2 = chartSpectrum2.ChartAreas[0];
             chartarea2.AxisX.ScrollBar.Enabled = false;
             chartarea2.AxisY.ScrollBar.Enabled = false;
 
             //Cursor erstellen
-            ChartArea ctA2 = (ChartArea)chartSpectrum2.ChartAreas[0];
-            ctA2.CursorX.IsUserEnabled = true;
-            ctA2.CursorX.IsUserSelectionEnabled = true;
-            ctA2.CursorY.IsUserEnabled = true;
-            ctA2.CursorY.IsUserSelectionEnabled = true;
+            chartarea2.CursorX.IsUserEnabled = true;
+            chartarea2.CursorX.IsUserSelectionEnabled = true;
+            chartarea2.CursorY.IsUserEnabled = true;
+            chartarea2.CursorY.IsUserSelectionEnabled = true;
             chartarea2.CursorX.Interval = 0.001;
             chartarea2.CursorY.Interval = 0.001;
 
@@ -930,12 +928,12 @@ using System.Windows.Forms.DataVisualization.Charting;
 
 
             //Aussehen des Cursors bearbeiten
-            ctA2.CursorX.LineColor = System.Drawing.Color.Red;
-            ctA2.CursorY.LineColor = System.Drawing.Color.Red;
-            ctA2.CursorX.LineWidth = 1;
-            ctA2.CursorY.LineWidth = 1;
-            ctA2.CursorX.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
-            ctA2.CursorY.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
+            chartarea2.CursorX.LineColor = System.Drawing.Color.Red;
+            chartarea2.CursorY.LineColor = System.Drawing.Color.Red;
+            chartarea2.CursorX.LineWidth = 1;
+            chartarea2.CursorY.LineWidth = 1;
+            chartarea2.CursorX.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
+            chartarea2.CursorY.LineDashStyle = System.Windows.Forms.DataVisualization.Charting.ChartDashStyle.Solid;
             
 
             //Events

@@ -364,12 +364,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 0].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 0].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 0].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 0].ToString()).Replace(",", system_trennzeichen));
                                 }
                             }
                             data_for_export.Write(System.Environment.NewLine);
@@ -380,12 +380,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 1].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 1].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 1].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 1].ToString()).Replace(",", system_trennzeichen));
                                 }
                             }
                             data_for_export.Write(System.Environment.NewLine);
@@ -396,12 +396,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 2].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 2].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 2].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 2].ToString()).Replace(",", system_trennzeichen));
                                 }
                             }
                             data_for_export.Write(System.Environment.NewLine);
@@ -412,12 +412,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 3].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 3].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 3].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 3].ToString()).Replace(",", system_trennzeichen));
                                 }
                             }
 
@@ -465,12 +465,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 4].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 4].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 4].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 4].ToString()).Replace(",", system_trennzeichen));
                                 }
 
                             }
@@ -482,12 +482,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 5].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 5].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 5].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 5].ToString()).Replace(",", system_trennzeichen));
                                 }
 
                             }
@@ -499,12 +499,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 6].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 6].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 6].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 6].ToString()).Replace(",", system_trennzeichen));
                                 }
 
                             }
@@ -516,12 +516,12 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 7].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 7].ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if ((buttonName == "btnExport_Alle") && (dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * "))
-                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 7].ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + values_MaxBes_MaxDosis[i, 7].ToString()).Replace(",", system_trennzeichen));
                                 }
 
                             }
@@ -706,13 +706,13 @@ namespace WindowsFormsApplication1
                                 if (buttonName == "btnExport_Markiert")
                                 {
                                     if (dataGridView1["Export_Marker", i].Value.ToString() == "True")
-                                        if (ausgewaehlteSprache == "DE") data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
-                                        else data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
+                                        if (ausgewaehlteSprache == "DE") data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).Replace(",", system_trennzeichen));
+                                        else data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).Replace(",", system_trennzeichen));
                                 }
                                 else
                                 {
                                     if (buttonName == "btnExport_Alle" && dataGridView1["Messung", i].Value.ToString() != " * Keine Messung * ")
-                                        data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).ToString().Replace(",", system_trennzeichen));
+                                        data_for_export.Write((separator_var[i] + (messdauer_t[i, 0] * zeitverlauf_intervall[i] + 1).ToString()).Replace(",", system_trennzeichen));
                                 }
                             }
 

@@ -177,7 +177,7 @@ namespace WindowsFormsApplication1
                     zeitverlauf_array_pos_messwerte_UVA[k, array_pos_messwert_zeitverlauf] =
 
                         Convert.ToDouble(Convert.ToInt64(uint.Parse(wholeString[i + (k * bytesProMessung) + 1]
-                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / (double)teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
+                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
 
                     // With the user delay flag set, the first sample of each record becomes the
                     // reference value. x_old is only reset here, so without the flag it keeps
@@ -205,7 +205,7 @@ namespace WindowsFormsApplication1
                     zeitverlauf_array_pos_messwerte_UVB[k, array_pos_messwert_zeitverlauf] =
 
                         Convert.ToDouble(Convert.ToInt64(uint.Parse(wholeString[i + (k * bytesProMessung) + 1]
-                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / (double)teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
+                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
 
                     if (array_pos_messwert_zeitverlauf == 0 && flag_user_delay_zeitverlauf == "YES") x_old = zeitverlauf_array_pos_messwerte_UVB[k, array_pos_messwert_zeitverlauf];
 
@@ -226,7 +226,7 @@ namespace WindowsFormsApplication1
                     zeitverlauf_array_pos_messwerte_UVC[k, array_pos_messwert_zeitverlauf] =
 
                         Convert.ToDouble(Convert.ToInt64(uint.Parse(wholeString[i + (k * bytesProMessung) + 1]
-                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / (double)teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
+                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
 
                     if (array_pos_messwert_zeitverlauf == 0 && flag_user_delay_zeitverlauf == "YES") x_old = zeitverlauf_array_pos_messwerte_UVC[k, array_pos_messwert_zeitverlauf];
 
@@ -247,7 +247,7 @@ namespace WindowsFormsApplication1
                     zeitverlauf_array_pos_messwerte_VIS[k, array_pos_messwert_zeitverlauf] =
 
                         Convert.ToDouble(Convert.ToInt64(uint.Parse(wholeString[i + (k * bytesProMessung) + 1]
-                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / (double)teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
+                                                                    + wholeString[i + (k * bytesProMessung)], NumberStyles.HexNumber))) / teiler_messwerte[k] * faktor_messwerte_y_Zeitverlauf[k];
 
                     if (array_pos_messwert_zeitverlauf == 0 && flag_user_delay_zeitverlauf == "YES") x_old = zeitverlauf_array_pos_messwerte_VIS[k, array_pos_messwert_zeitverlauf];
 
@@ -287,7 +287,7 @@ namespace WindowsFormsApplication1
                     values_MaxBes_MaxDosis[k, array_pos_messwert_maxValues] = ((double)Convert.ToInt64((uint.Parse((wholeString[i + (k * bytesProMessung) + 3])
                                                + (wholeString[i + (k * bytesProMessung) + 2])
                                                + (wholeString[i + (k * bytesProMessung) + 1])
-                                               + (wholeString[i + (k * bytesProMessung)]), NumberStyles.HexNumber))) / (double)teiler_messwerte[k]);
+                                               + (wholeString[i + (k * bytesProMessung)]), NumberStyles.HexNumber))) / teiler_messwerte[k]);
 
                     array_pos_messwert_maxValues += 1;
                 }

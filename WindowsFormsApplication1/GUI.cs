@@ -248,12 +248,8 @@ namespace WindowsFormsApplication1
 
                     if(serialPort1.IsOpen)
                     {
-                        string befehl = "11";
-                        // Convert.ToByte parses the decimal text, so the command byte sent is 11
-                        // (0x0B), not the characters '1','1'.
-                        byte byte_out = Convert.ToByte(befehl);
-                        byte[] byteArray = new byte[1];
-                        byteArray[0] = byte_out;
+                        // Command byte 11 (0x0B) requests the header.
+                        byte[] byteArray = { 11 };
                         serialPort1.Write(byteArray, 0, 1);
                     }
                 }
@@ -295,13 +291,8 @@ namespace WindowsFormsApplication1
                         InitializeTimer1();                             //die Timer Routinen werden hier initialisiert,     
                         InitializeTimer2();                             //Aktion durch die Timer müssen aber auch in der 
                         InitializeTimer3();                             //Timer Methode durchgeführt werden
-                        string befehl = "3";
-                        // Decimal "3" gives command byte 3, the request for the stored measurement
-                        // data.
-                        byte byte_out = Convert.ToByte(befehl);
-
-                        byte[] byteArray = new byte[1];
-                        byteArray[0] = byte_out;
+                        // Command byte 3 requests the stored measurement data.
+                        byte[] byteArray = { 3 };
 
                         progressBar1.Visible = true;
                         serialPort1.Write(byteArray, 0, 1);              //hier wird der Request zum Senden der Daten an den Mikrocontroller gesendet

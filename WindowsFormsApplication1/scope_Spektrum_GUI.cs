@@ -575,8 +575,8 @@ namespace WindowsFormsApplication1
         {
             funktion_die_immer_den_letzten_Checked_setzt(checkBox_dark_ohne, checkBox_dark_auto, checkBox_dark_manuell);
             dunkelstrom_modus = "ohne";
-            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
             btn_start_dark_messungen.Enabled = false;
             btn_start_light_messungen.Enabled = true;
             set_buttonStates("export_sperren");
@@ -589,8 +589,8 @@ namespace WindowsFormsApplication1
             funktion_die_immer_den_letzten_Checked_setzt(checkBox_dark_auto, checkBox_dark_ohne, checkBox_dark_manuell);
             dunkelstrom_modus = "auto";
             spek_datenmodus = 101;
-            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
             // The label is reset to the first function name, not to the one checked in the list.
             lbl_show_in_Chart_wirkfunktionName.Text = "WF in Messung: " + wirkfunktionen_name[0];
             btn_start_dark_messungen.Enabled = false;
@@ -608,8 +608,8 @@ namespace WindowsFormsApplication1
             set_visible_status_groupBox_wirkFunktionen(false);
             dunkelstrom_modus = "manuell";
             spek_datenmodus = 210;
-            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
             btn_start_dark_messungen.Enabled = true;
             btn_start_light_messungen.Enabled = false;
             set_buttonStates("export_sperren");
@@ -658,8 +658,8 @@ namespace WindowsFormsApplication1
             lbl_show_in_Chart_wirkfunktionName.Visible = false;
             Invoke(new EventHandler(checkBox_dark_manuell_Click));
             spek_datenmodus = 210;
-            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
             funktion_die_immer_den_letzten_Checked_setzt(checkBox_modus_rohdaten, checkBox_modus_kalibrierung);
             checkBox_modus_kalibrierung.Checked = false;
             set_visible_status_groupBox_wirkFunktionen(false);
@@ -685,8 +685,8 @@ namespace WindowsFormsApplication1
             lbl_show_in_Chart_wirkfunktionName.Visible = true;
             Invoke(new EventHandler(checkBox_dark_auto_Click));
             spek_datenmodus = 101;
-            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+            if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+            else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
             funktion_die_immer_den_letzten_Checked_setzt(checkBox_modus_kalibrierung, checkBox_modus_rohdaten);
             set_visible_status_groupBox_wirkFunktionen(true);
             // get_name_WF does not set the reply length itself, so it is set here for all ten
@@ -1689,8 +1689,8 @@ namespace WindowsFormsApplication1
                         // Set after the mode byte was sent. The receive handler needs it to match
                         // the spectrum replies.
                         current_command = spek_datenmodus.ToString();
-                        if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-                        else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+                        if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+                        else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
                         readBefehlgesendet = true;
                     }
                     else { user_hinweis("messgeraet_nicht_verbunden"); }
@@ -1746,8 +1746,8 @@ namespace WindowsFormsApplication1
                         sendStringAnComPort(spek_datenmodus.ToString());
                         current_command = spek_datenmodus.ToString();
         
-                        if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text.ToString(); }
-                        else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text.ToString(); }
+                        if (checkBox_modus_kalibrierung.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_kalibrierung.Text; }
+                        else if (checkBox_modus_rohdaten.Checked) { lbl_show_in_Chart_messModus.Text = context_for_lbl_show_in_Chart_messModus + checkBox_modus_rohdaten.Text; }
                         Thread.Sleep(20);
                         readBefehlgesendet = true;
                     }
@@ -2002,7 +2002,7 @@ namespace WindowsFormsApplication1
                     else t_Int = (temp_t_Int / 10).ToString();
 
                     // The hint is shown whenever the rounded value differs from what was typed.
-                    if (textBox_Integrationszeit.Text.ToString() != temp_t_Int.ToString()) lbl_t_Int_hinweis.Visible = true; else lbl_t_Int_hinweis.Visible = false;
+                    if (textBox_Integrationszeit.Text != temp_t_Int.ToString()) lbl_t_Int_hinweis.Visible = true; else lbl_t_Int_hinweis.Visible = false;
                     textBox_Integrationszeit.Text = temp_t_Int.ToString();
                     return  (true) ;
                 }
